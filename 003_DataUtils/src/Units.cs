@@ -1,0 +1,91 @@
+using System.Xml.Serialization;
+
+namespace DataUtils
+{
+    [XmlRoot(IsNullable = false)]
+    public class Units
+    {
+        /// <summary>
+        /// Shared mutable instances. Changing a field here or calling SetUnits on them affects
+        /// every user of the preset.
+        /// </summary>
+        public static Units METRIC = new Units
+        {
+            distanceMulpipler = 1.0,
+            distanceName = "km",
+            altitudeMulpipler = 1.0,
+            altitudeName = "m",
+            speedMulpipler = 1.0,
+            speedName = "km/h",
+            name = UnitsEnum.Metric
+        };
+        /// <summary>
+        /// Imperial converts km to miles (0.621371192, so 10 km shows as about 6.21 mi) and m to
+        /// feet (3.2808399, so 100 m shows as about 328 feet).
+        /// </summary>
+        public static Units IMPERIAL = new Units
+        {
+            distanceMulpipler = 0.621371192,
+            distanceName = "mi",
+            altitudeMulpipler = 3.2808399,
+            altitudeName = "feet",
+            speedMulpipler = 0.621371192,
+            speedName = "mph",
+            name = UnitsEnum.Imperial
+        };
+
+        public double distanceMulpipler;
+        public string distanceName;
+
+        public double altitudeMulpipler;
+        public string altitudeName;
+
+        public double speedMulpipler;
+        public string speedName;
+
+        public TimeKind presentedTime;
+
+        public double localTimeDifference;
+
+        public UnitsEnum name;
+
+        /// <summary>
+        /// The values must stay in step with the METRIC and IMPERIAL presets. presentedTime and
+        /// localTimeDifference are left unchanged, and an undefined enum value changes nothing.
+        /// </summary>
+        public void SetUnits(UnitsEnum units)
+        {
+            switch (units)
+            {
+                case UnitsEnum.Metric:
+                    {
+                        distanceMulpipler = 1.0;
+                        distanceName = "km";
+
+                        altitudeMulpipler = 1.0;
+                        altitudeName = "m";
+
+                        speedMulpipler = 1.0;
+                        speedName = "km/h";
+
+                        name = UnitsEnum.Metric;
+                        break;
+                    }
+                case UnitsEnum.Imperial:
+                    {
+                        distanceMulpipler = 0.621371192;
+                        distanceName = "mi";
+
+                        altitudeMulpipler = 3.2808399;
+                        altitudeName = "feet";
+
+                        speedMulpipler = 0.621371192;
+                        speedName = "mph";
+
+                        name = UnitsEnum.Imperial;
+                        break;
+                    }
+            }
+        }
+    }
+}

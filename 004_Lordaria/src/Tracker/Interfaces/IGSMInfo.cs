@@ -1,0 +1,15 @@
+namespace Tracker.Interfaces
+{
+    /// <summary>
+    /// Cell tower details for the current network.
+    /// </summary>
+    public interface IGSMInfo
+    {
+        string MMC { get; set; }
+        string MNC { get; set; }
+        string LAC { get; set; }
+        string CellID { get; set; }
+
+        void Update();
+    }
+}
