@@ -72,22 +72,22 @@ namespace DataUtils
         }
 
         /// <summary>
-        /// Each privilege maps to one category, and Groups depends only on IsGroup; with no
+        /// Each privilege maps to one category, and Group depends only on IsGroup; with no
         /// privileges and no group the list is empty.
         /// </summary>
         public List<CategoryEnum> GetSupportedCategoryList()
         {
             List<CategoryEnum> categories = new List<CategoryEnum>();
-            if (this.HasPrivilege(Privileges.PublicSensor))
-                categories.Add(CategoryEnum.PublicSensor);
-            if (this.HasPrivilege(Privileges.ProgramInfo))
-                categories.Add(CategoryEnum.ProgramInfo);
-            if (this.HasPrivilege(Privileges.CreateChallengeEvent))
-                categories.Add(CategoryEnum.Event);
-            if (this.HasPrivilege(Privileges.FuncRetrieval))
-                categories.Add(CategoryEnum.FuncRetrievls);
+            if (this.HasPrivilege(Privileges.OfficialsVisible))
+                categories.Add(CategoryEnum.Official);
+            if (this.HasPrivilege(Privileges.MarshallsVisible))
+                categories.Add(CategoryEnum.MotoMarshall);
+            if (this.HasPrivilege(Privileges.MedicsVisible))
+                categories.Add(CategoryEnum.Medic);
+            if (this.HasPrivilege(Privileges.AllTeamsVisible))
+                categories.Add(CategoryEnum.Team);
             if (IsGroup)
-                categories.Add(CategoryEnum.Groups);
+                categories.Add(CategoryEnum.Group);
             return categories;
         }
 

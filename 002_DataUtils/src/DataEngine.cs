@@ -90,7 +90,7 @@ namespace DataUtils
 
                 // A time taken from tracking rather than from a time station is marked by a
                 // negative team id. Callers must take the absolute value to get the team.
-                int value = r.KindOfTimesOnTimestations[idx] == TypeOfDataEnum.Track ? -r.teamId : r.teamId;
+                int value = r.KindOfTimesOnTimestations[idx] == TypeOfDataEnum.Estimated ? -r.teamId : r.teamId;
 
                 // Two teams can pass a station at the same instant, and Dictionary.Add throws on a
                 // duplicate key. So each clash is shifted by one more tick than the last (1, 2,
@@ -117,7 +117,7 @@ namespace DataUtils
             {
                 // Only running, no-signal and off-route teams are drawn, even when a position is
                 // known. Finished, DNF, DNS and disqualified teams are left off the map.
-                if (team.update.status == TrackerStatusEnum.Running || team.update.status == TrackerStatusEnum.NoSignal || team.update.status == TrackerStatusEnum.OffRoute)
+                if (team.update.status == TrackerStatusEnum.Running || team.update.status == TrackerStatusEnum.NotUpToDate || team.update.status == TrackerStatusEnum.Offroad)
                     return true;
             }
             
@@ -179,19 +179,19 @@ namespace DataUtils
             {
                 case TrackerStatusEnum.Disqualified:
                     return "disqualified";
-                case TrackerStatusEnum.DNF:
+                case TrackerStatusEnum.DoesNotFinished:
                     return "DNF";
-                case TrackerStatusEnum.DNS:
+                case TrackerStatusEnum.DoesNotStart:
                     return "DNS";
-                case TrackerStatusEnum.Finish:
+                case TrackerStatusEnum.Finished:
                     return "finished";
-                case TrackerStatusEnum.GetReadyPhase:
+                case TrackerStatusEnum.Hidden:
                     return "unknown";
-                case TrackerStatusEnum.NoSignal:
+                case TrackerStatusEnum.NotUpToDate:
                     return "no signal";
-                case TrackerStatusEnum.OffRoute:
+                case TrackerStatusEnum.Offroad:
                     return "off route";
-                case TrackerStatusEnum.Ready:
+                case TrackerStatusEnum.ReadyToGo:
                     return "ready";
                 case TrackerStatusEnum.Running:
                     return "running";
@@ -425,6 +425,7 @@ namespace DataUtils
             });
 
             Loader.RequestObjectFromUrl<Route>(eventUrl + "/route.dat?x=" + DateTime.Now.Ticks.ToString(), HandleRouteReceived2, SerializationMode.CustomBin);
+            Loader.RequestObjectFromUrl<Results>(eventUrl + "/results.dat?x=" + DateTime.Now.Ticks.ToString(), HandleResultsReceived, SerializationMode.CustomBin);
 
         }
 
@@ -516,8 +517,8 @@ namespace DataUtils
                         IEnumerable<Notification> notifications = tableDataRest.GetSystemNotifications((int)currentEvent.eventId);
                         // Each check compares against its own cached timestamp, so a newer
                         // notification of one kind does not trigger a reload of the other.
-                        bool routeUpdate = notifications.Any(x => x.Information == InformationType.RouteUpdated && x.TimeStamp > eventConfiguration.routeModTime);
-                        bool teamListUpdate = notifications.Any(x => x.Information == InformationType.TeamsUpdated && x.TimeStamp > eventConfiguration.teamListModTime);
+                        bool routeUpdate = notifications.Any(x => x.Information == InformationType.NewRoutesConfigurationAvailableNotification && x.TimeStamp > eventConfiguration.routeModTime);
+                        bool teamListUpdate = notifications.Any(x => x.Information == InformationType.NewTeamsConfigurationAvailableNotification && x.TimeStamp > eventConfiguration.teamListModTime);
                         //Update route?
                         if (routeUpdate)
                         {
@@ -561,24 +562,24 @@ namespace DataUtils
         {
             switch (s)
             {
-                case TrackableState.DNF:
-                    return TrackerStatusEnum.DNF;
-                case TrackableState.DNS:
-                    return TrackerStatusEnum.DNS;
-                case TrackableState.Dsq:
+                case TrackableState.DidNotFinish:
+                    return TrackerStatusEnum.DoesNotFinished;
+                case TrackableState.DidNotStart:
+                    return TrackerStatusEnum.DoesNotStart;
+                case TrackableState.Disqualified:
                     return TrackerStatusEnum.Disqualified;
-                case TrackableState.Finish:
-                    return TrackerStatusEnum.Finish;
+                case TrackableState.Finished:
+                    return TrackerStatusEnum.Finished;
                 case TrackableState.OffRoute:
-                    return TrackerStatusEnum.OffRoute;
-                case TrackableState.Race:
+                    return TrackerStatusEnum.Offroad;
+                case TrackableState.Running:
                     return TrackerStatusEnum.Running;
-                case TrackableState.Ready:
-                    return TrackerStatusEnum.Ready;
+                case TrackableState.WarmingUp:
+                    return TrackerStatusEnum.ReadyToGo;
                 case TrackableState.NoSignal:
-                    return hasPosition ? TrackerStatusEnum.NoSignal : TrackerStatusEnum.Unknown;
+                    return hasPosition ? TrackerStatusEnum.NotUpToDate : TrackerStatusEnum.Unknown;
                 default:
-                    return hasPosition ? TrackerStatusEnum.NoSignal : TrackerStatusEnum.Unknown;
+                    return hasPosition ? TrackerStatusEnum.NotUpToDate : TrackerStatusEnum.Unknown;
             }
 
         }
@@ -760,10 +761,9 @@ namespace DataUtils
                     if (obj.fixPoints[0] != fin)
                         obj.fixPoints.Insert(0, fin);
 
-                    // Inserting at Count - 1 places the point just before the last element, not
-                    // after it.
+                    // This ensures the start/finish point also closes the list.
                     if (obj.fixPoints[obj.fixPoints.Count - 1] != fin)
-                        obj.fixPoints.Insert(obj.fixPoints.Count - 1, fin);
+                        obj.fixPoints.Add(fin);
                 }
 
                 lock (this)
@@ -835,7 +835,7 @@ namespace DataUtils
         public void SetCredentials(List<CategoryEnum> rights)
         {
             supportedAdditionalCategories = rights;
-            if (rights.Contains(CategoryEnum.showHidden))
+            if (rights.Contains(CategoryEnum.Team))
             {
                 // Resetting the cached timestamps forces the full team list to be fetched again on
                 // the next update, so hidden teams appear.
@@ -911,13 +911,13 @@ namespace DataUtils
                     List<string> newCategoryNames = new List<string>();
                     int catCnt = 0;
                     List<TeamData> newAllTeams = new List<TeamData>();
-                    // A team is visible if it is Normal or its category is among the granted
+                    // A team is visible if it is Public or its category is among the granted
                     // rights.
-                    ConsoleProxy.WriteLine("Loaded visible teams: {0}", obj.teams.Count(t => t.visibility == VisibilityType.Normal || supportedAdditionalCategories.Contains(t.category.cat)));
+                    ConsoleProxy.WriteLine("Loaded visible teams: {0}", obj.teams.Count(t => t.visibility == VisibilityType.Public || supportedAdditionalCategories.Contains(t.category.cat)));
 
                     foreach (TeamData t in obj.teams)
                     {
-                        if (t.visibility == VisibilityType.Normal || supportedAdditionalCategories.Contains(t.category.cat))
+                        if (t.visibility == VisibilityType.Public || supportedAdditionalCategories.Contains(t.category.cat))
                         {
                             newAllTeams.Add(t);
 
@@ -943,10 +943,10 @@ namespace DataUtils
                             {
                                 TeamInfo info = new TeamInfo(t, GetTeamResult(t.teamId), GetTeamUpdate(t.teamId));
 
-                                // Only the saintExmpl category keeps the rank set by the
+                                // Only the Team category keeps the rank set by the
                                 // constructor. Every other category starts at 0 until
                                 // UpdateRanking runs.
-                                if (t.category.cat != CategoryEnum.saintExmpl)
+                                if (t.category.cat != CategoryEnum.Team)
                                     info.rank = 0;
 
                                 newTeams.Add(t.teamId, info);
@@ -989,7 +989,7 @@ namespace DataUtils
             {
                 // A finished team ranks by its official result when one exists, and by its live
                 // rank otherwise.
-                if (info.update.status == TrackerStatusEnum.Finish)
+                if (info.update.status == TrackerStatusEnum.Finished)
                 {
                     if (info.result != null)
                         info.rank = info.result.ranking;

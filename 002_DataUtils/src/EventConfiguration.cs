@@ -56,7 +56,7 @@ namespace DataUtils
             isTracked = false;
             isTrackingConfigured = false;
             backEndIpAddress = "";
-            units = UnitsEnum.METRIC;
+            units = UnitsEnum.Metric;
             presentedTime = TimeKind.Local;
             autoUnits = true;
             // Starts as an empty list, not null, so callers can add team ids without a null check.

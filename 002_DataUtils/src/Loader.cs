@@ -268,8 +268,8 @@ namespace DataUtils
         }
 
         /// <summary>
-        /// The whole stream is copied into memory first, so stream.Length must be supported;
-        /// network streams that cannot report a length end up in the catch and return null.
+        /// The whole stream is copied into memory first, so network streams without a length can
+        /// be read too.
         /// </summary>
         private static T GetCustomBinObjectFromStream<T>(Stream stream) where T : class, ICustomSerializable, new()
         {
@@ -277,8 +277,9 @@ namespace DataUtils
             var obj = Activator.CreateInstance<T>();
             try
             {
-                var buf = new BinaryReader(stream).ReadBytes((int)stream.Length);
-                var mstream = new MemoryStream(buf);
+                var mstream = new MemoryStream();
+                stream.CopyTo(mstream);
+                mstream.Position = 0;
                 BinaryReader br = new BinaryReader(mstream);
                 obj.Deserialize(br);
                 br.Dispose();

@@ -59,9 +59,9 @@ namespace DataUtils
             {
                 double[] altitudes = new double[gpsPoints.Count];
 
-                // Seeding min from the first point lets negative altitudes be reported, but max
-                // starts at 0, so a route lying entirely below 0 reports maxAlt 0.
+                // Seeding min and max from the first point lets negative altitudes be reported.
                 statistics.minAlt = gpsPoints[0].alt;
+                statistics.maxAlt = gpsPoints[0].alt;
 
                 for (int i = 0; i < gpsPoints.Count - 1; i++)
                 {
@@ -73,8 +73,8 @@ namespace DataUtils
                     statistics.minAlt = Math.Min(statistics.minAlt, from.alt);
 
                     dist = CalculateDistance(from, to);
-                    // Only the first Count-1 points are summed here, and the last point is never
-                    // added, yet the sum is divided by Count.
+                    // Only the first Count-1 points are summed here; the last point is added
+                    // after the loop.
                     avgAltSub += from.alt;
                     if (from.alt < to.alt)
                     {
@@ -96,6 +96,7 @@ namespace DataUtils
                 statistics.maxAlt = Math.Max(statistics.maxAlt, gpsPoints[gpsPoints.Count - 1].alt);
                 statistics.minAlt = Math.Min(statistics.minAlt, gpsPoints[gpsPoints.Count - 1].alt);
                 altitudes[gpsPoints.Count - 1] = gpsPoints[gpsPoints.Count - 1].alt;
+                avgAltSub += gpsPoints[gpsPoints.Count - 1].alt;
 
                 statistics.avgAlt = avgAltSub / Convert.ToDouble(gpsPoints.Count);
                 if (climbDist > 0)

@@ -44,7 +44,7 @@ namespace AzureTableRestAccess.DataTransform
                 phoneNumber = td.PhoneNumber,
                 positioningType = (TeamPositioningType)td.PositioningType,
                 pushPinType = (PushpinType)td.PushPinType,
-                visibility = td.Public ? VisibilityType.PUBLIC : VisibilityType.REGISTERED,
+                visibility = td.Public ? VisibilityType.Public : VisibilityType.NonPublic,
                 category = new Category() { name = td.CategoryName, cat = (CategoryEnum)td.CategoryType },
                 members = td.ToMembers()
             };
@@ -111,7 +111,7 @@ namespace AzureTableRestAccess.DataTransform
                 distance = pos.Distance,
                 distanceLeft = pos.DistanceLeft,
                 toNextTeam = pos.ToNextTeam,
-                toPrevTeam = pos.TimeToPrevTeam,
+                toPrevTeam = pos.ToPrevTeam,
                 timeToNextTeam = pos.TimeToNextTeam,
                 timeToPrevTeam = pos.TimeToPrevTeam,
                 distanceToNextTS = pos.DistanceToNextTs,
@@ -154,7 +154,7 @@ namespace AzureTableRestAccess.DataTransform
                 Distance = pos.Distance,
                 DistanceLeft = pos.DistanceLeft,
                 ToNextTeam = pos.ToNextTeam,
-                ToPrevTeam = pos.TimeToPrevTeam,
+                ToPrevTeam = pos.ToPrevTeam,
                 DistanceToNextTs = pos.DistanceToNextTs,
 
                 TimeStamp = pos.TimeStamp.ToUniversalTime(),

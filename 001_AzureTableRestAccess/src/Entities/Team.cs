@@ -47,9 +47,7 @@ namespace AzureTableRestAccess.Entities
 
         public static string ToCsvHeaders()
         {
-            // The second header reads "RowKeyFormat" while ToCsv writes the RowKey value in that
-            // column.
-            return "PartitionKey,RowKeyFormat,TeamId,Type,Number,Name,Country,ActiveTracker,Status,EventId,TrackersCsv";
+            return "PartitionKey,RowKey,TeamId,Type,Number,Name,Country,ActiveTracker,Status,EventId,TrackersCsv";
         }
 
         /// <summary>

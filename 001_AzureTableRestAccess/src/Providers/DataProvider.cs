@@ -105,12 +105,12 @@ namespace AzureTableRestAccess.Providers
                 privs.TeamId = priv.TeamId;
                 privs.ValidTo = priv.ValidTo;
                 privs.Flags =
-                    (priv.TeamsVisible ? Privileges.TeamsVisible : 0) |
+                    (priv.TeamsVisible ? Privileges.AllTeamsVisible : 0) |
                     (priv.MarshallsVisible ? Privileges.MarshallsVisible : 0) |
                     (priv.MedicsVisible ? Privileges.MedicsVisible : 0) |
                     (priv.OfficialsVisible ? Privileges.OfficialsVisible : 0) |
                     (priv.TrackingEnabled ? Privileges.TrackingEnabled : 0) |
-                    (priv.MessagingEnabled ? Privileges.MessagingEnabled : 0);
+                    (priv.MessagingEnabled ? Privileges.Messaging : 0);
                 privs.IsEmpty = false;
             }
             return privs;

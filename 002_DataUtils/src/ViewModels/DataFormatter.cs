@@ -179,15 +179,13 @@ namespace DataUtils.ViewModels
                 return string.Format("{0:0}s", interval.TotalSeconds);
 
             if (interval.TotalMinutes < 60)
-                return string.Format("{0:0}min {1:0}s", interval.TotalMinutes, interval.Seconds);
+                return string.Format("{0:0}min {1:0}s", interval.Minutes, interval.Seconds);
 
-            // Both parts are totals, not remainders: 2.5 h shows as "3h 150min". The same holds
-            // for days, and for the minutes in the case above.
             if (interval.TotalHours < 60)
-                return string.Format("{0:0}h {1:0}min", interval.TotalHours, interval.TotalMinutes);
+                return string.Format("{0:0}h {1:0}min", (int)interval.TotalHours, interval.Minutes);
 
             if (interval.TotalDays < 367)
-                return string.Format("{0:0}d {1:0}h", interval.TotalDays, interval.TotalHours);
+                return string.Format("{0:0}d {1:0}h", interval.Days, interval.Hours);
 
             return "-";
         }

@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
-using Android.Util;
 using Android.Graphics;
 
 using DataUtils;
@@ -414,11 +413,9 @@ namespace Lordaria
 			List.Adapter = new TSResultListAdapter(this, AppDelegate.currentTS);
 			List.FastScrollEnabled= true;
 
-			// In both activities, OnCreate only removes the handler and never adds one. This means
-			// the lists do not refresh when data updates.
-			AppDelegate.DE.teams.OnDataUpdated -= HandleOnDataUpdated;
-			AppDelegate.DE.positions.OnDataUpdated -= HandleOnDataUpdated;
-			AppDelegate.DE.results.OnDataUpdated -= HandleOnDataUpdated;
+			AppDelegate.DE.teams.OnDataUpdated += HandleOnDataUpdated;
+			AppDelegate.DE.positions.OnDataUpdated += HandleOnDataUpdated;
+			AppDelegate.DE.results.OnDataUpdated += HandleOnDataUpdated;
 			
 		}
 		
@@ -447,7 +444,7 @@ namespace Lordaria
 			base.OnCreate (bundle);
 			SetContentView (Resource.Layout.TeamResults);
 			
-			AppDelegate.DE.results.OnDataUpdated -= HandleOnDataUpdated;
+			AppDelegate.DE.results.OnDataUpdated += HandleOnDataUpdated;
 			
 			Title = String.Format("{0} results", AppDelegate.DE.TeamInfos[AppDelegate.currentTeam].data.name);
 			

@@ -47,10 +47,8 @@ namespace Lordaria
             {
                 if (location != null)
                 {
-                    // Longitude goes into latitude and latitude into longtitude; keep this pairing
-                    // matched with whatever reads KMLPosition.
-                    position.latitude = location.Longitude;
-                    position.longtitude = location.Latitude;
+                    position.latitude = location.Latitude;
+                    position.longtitude = location.Longitude;
                     position.altitude = location.Altitude;
                 }
                 return position;

@@ -1,21 +1,16 @@
 using System;
 using System.Collections.Generic;
 using Android.Content;
-using Android.Content.PM;
 using Android.Content.Res;
 using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.Locations;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Text;
 using Android.App;
-using Android.Lang;
-using Android.Gms.Common;
-using Android.Views.Animations;
 using Uri = Android.Net.Uri;
 using System.Runtime.CompilerServices;
 
@@ -34,7 +29,7 @@ namespace Lordaria
 		public static GAnalytics analytics;
 		
 		public static bool Advertised = false;
-        public static readonly String RootUrl = "http://eventstorage.example/events/2013_4";
+        public static readonly String RootUrl = System.Environment.GetEnvironmentVariable("LORDARIA_ROOT_URL") ?? "http://eventstorage.example/events/2013_4";
 		
 		public static DataUtils.DataEngine DE = null;
 		
@@ -65,6 +60,12 @@ namespace Lordaria
 		/// and the FollowMode setter report "Off" for zero and for any out-of-range value.
 		/// </summary>
 		static string[] followModeName = { "off", "follow team", "follow me", "follow both" };
+		public const int FOLLOW_OFF = 0;
+		public const int FOLLOW_TEAM = 1;
+
+		// Tabs of EventView
+		public const int TAB_MAP = 0;
+		public const int TAB_TEAMS = 1;
 		
 		/**
 		 * Current selected time station
@@ -272,8 +273,8 @@ namespace Lordaria
 			if (cfg != null) {
 
 				switch (cfg.common.units) {
-				case UnitsEnum.METRIC: 		units = Units.METRIC; 		break;
-				case UnitsEnum.IMPERIAL: 	units = Units.IMPERIAL; 	break;
+				case UnitsEnum.Metric: 		units = Units.METRIC; 		break;
+				case UnitsEnum.Imperial: 	units = Units.IMPERIAL; 	break;
 				}
 	
 				List<CategoryEnum> supported = new List<CategoryEnum>();

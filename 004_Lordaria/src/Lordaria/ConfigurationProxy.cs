@@ -37,7 +37,7 @@ namespace Lordaria
             backEndIpAddress = "203.0.113.10";
             port = 8001;
             interval = 30000;
-            units = UnitsEnum.Metrics;
+            units = UnitsEnum.Metric;
             presentedTime = TimeKind.Local;
             isTracked = false;
             isActivated = false;
@@ -111,13 +111,13 @@ namespace Lordaria
         public void SaveConfiguration()
         {            
             common.version++;
-            Loader.SaveObject<Configuration>(common, filePath, SerializationMode.Binary);
+            Loader.SaveObject<Configuration>(common, filePath, SerializationMode.CustomBin);
         }
         public void LoadConfiguration()
         {
             try
             {
-                Configuration _common = Loader.GetObjectFromFile<Configuration>(filePath, SerializationMode.Binary);
+                Configuration _common = Loader.GetObjectFromFile<Configuration>(filePath, SerializationMode.CustomBin);
                 if (_common != null)
                 {
                     common = _common;

@@ -72,7 +72,7 @@ namespace Lordaria
                 return null;
             }
 
-			if(credentials.HasPrivilege(Privileges.PosTracking) || credentials.HasPrivilege(Privileges.MessageReading)){ 
+			if(credentials.HasPrivilege(Privileges.TrackingEnabled) || credentials.HasPrivilege(Privileges.Messaging)){ 
 				// Group keys need a chosen member only when tracking or message reading is
 				// granted; a negative MemberSeq means none was picked.
 				if(credentials.IsGroup && credentials.MemberSeq < 0){

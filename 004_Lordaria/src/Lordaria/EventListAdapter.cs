@@ -11,7 +11,6 @@ using DataUtils;
 
 using Java.Lang;
 using DataUtils.ViewModels;
-using Point = DataUtils.Point;
 
 namespace Lordaria
 {

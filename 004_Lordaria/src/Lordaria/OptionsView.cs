@@ -19,9 +19,6 @@ using DataUtils;
 
 using Android.Provider;
 
-using PackageReport;
-using Lordaria.Properties;
-
 namespace Lordaria
 {
 	[Activity (Label = "OptionsView")]			
@@ -43,7 +40,7 @@ namespace Lordaria
 
 			key.Text = (cfg.common.credentials != null)?cfg.common.credentials.CredentialsKey:"";
 			cbActived.Checked = cfg.common.isActivated;
-			if(cfg.common.units == UnitsEnum.metric){
+			if(cfg.common.units == UnitsEnum.Metric){
 				groupView.Check(Resource.Id.metric);
 			} else {
 				groupView.Check(Resource.Id.imperial);
@@ -58,10 +55,10 @@ namespace Lordaria
                 case DataUtils.TimeKind.Local:
                     groupTime.Check(Resource.Id.radio_local);
                     break;
-                case DataUtils.TimeKind.Time0:
+                case DataUtils.TimeKind.EventLocal:
                     groupTime.Check(Resource.Id.time_0);
                     break;
-                case DataUtils.TimeKind.Time1:
+                case DataUtils.TimeKind.UTC:
                     groupTime.Check(Resource.Id.time_1);
                     break;
                 default:
@@ -92,6 +89,11 @@ namespace Lordaria
 			groupView.CheckedChange += HandleUnitsChange;
             groupTime.CheckedChange += HandleTimeChanged;
 		    mapgroup.CheckedChange += HandleMapChanged;
+			var trackingSwitch = FindViewById<CheckBox>(Resource.Id.trackingSwitch);
+			trackingSwitch.Checked = cfg.common.isTracked;
+			// Tracking can be switched only under a key with the tracking privilege
+			trackingSwitch.Enabled = cfg.common.isActivated && cfg.common.credentials != null && cfg.common.credentials.HasPrivilege(Privileges.TrackingEnabled);
+			trackingSwitch.CheckedChange += HandleTracking;
 
 #if DEBUG
 			SetTestConfiguration();
@@ -119,7 +121,7 @@ namespace Lordaria
             }
             cfg.SaveConfiguration();
 
-            AppDelegate.analytics.trackMapType(AppDelegate.DE.currentEvent.eventId, getMapMetricName(cfg.common.mapType), getMapMetricName(cfg.common.mapType));
+            AppDelegate.analytics.trackMapType(AppDelegate.DE.currentEvent == null ? 0 : AppDelegate.DE.currentEvent.eventId, getMapMetricName(cfg.common.mapType), getMapMetricName(cfg.common.mapType));
         }
 
         public static string getMapMetricName(int mapType)
@@ -146,10 +148,10 @@ namespace Lordaria
                     cfg.common.presentedTime = DataUtils.TimeKind.Local;
                     break;
                 case Resource.Id.time_0:
-                    cfg.common.presentedTime = DataUtils.TimeKind.Time0;
+                    cfg.common.presentedTime = DataUtils.TimeKind.EventLocal;
                     break;
                 case Resource.Id.time_1:
-                    cfg.common.presentedTime = DataUtils.TimeKind.Time1;
+                    cfg.common.presentedTime = DataUtils.TimeKind.UTC;
                     break;
                 default:
                     break;
@@ -162,10 +164,10 @@ namespace Lordaria
             switch (e.CheckedId)
             {
                 case Resource.Id.metric:
-                    cfg.common.units = UnitsEnum.metric;
+                    cfg.common.units = UnitsEnum.Metric;
                     break;
                 case Resource.Id.imperial:
-                    cfg.common.units = UnitsEnum.imperial;
+                    cfg.common.units = UnitsEnum.Imperial;
                     break;
                 default:
                     break;
@@ -187,17 +189,17 @@ namespace Lordaria
 		void HandleActivate (object sender, CompoundButton.CheckedChangeEventArgs e)
 		{
 			if(e.IsChecked){
-				EventList events = DataUtils.Loader.GetObjectFromFile<EventList>(Path.Combine(this.ApplicationContext.FilesDir.ToString(), "events.dat"), DataUtils.SerializationMode.XML);
+				EventList events = DataUtils.Loader.GetObjectFromFile<EventList>(Path.Combine(this.ApplicationContext.FilesDir.ToString(), "events.dat"), DataUtils.SerializationMode.Xml);
 
 				CredentialsValidator v = new CredentialsValidator(new AlertDialog.Builder(this), this);
 				Credentials userCredits = v.Validate(events, FindViewById<EditText>(Resource.Id.Key).Text.Trim());
 				if(userCredits == null){
 					FindViewById<CheckBox>(Resource.Id.cbActived).Checked = false;
-		            AppDelegate.analytics.trackKeyActivationFAIL(AppDelegate.DE.currentEvent.eventId);
+		            AppDelegate.analytics.trackKeyActivationFAIL(AppDelegate.DE.currentEvent == null ? 0 : AppDelegate.DE.currentEvent.eventId);
 					return;	
 				}
 				OnActivated(userCredits, v.GetEvent());
-                AppDelegate.analytics.trackKeyActivationOK(AppDelegate.DE.currentEvent.eventId);
+                AppDelegate.analytics.trackKeyActivationOK(AppDelegate.DE.currentEvent == null ? 0 : AppDelegate.DE.currentEvent.eventId);
             } else {
                 cfg.common.isActivated = false;
                 cfg.common.isTracked = false;
@@ -223,7 +225,7 @@ namespace Lordaria
 				FindViewById<TextView>(Resource.Id.teamName).Text = "Team ";
 			}
 
-			if(!credits.HasPrivilege(Privileges.PosTracking) || (credits.TeamId <= 0)){
+			if(!credits.HasPrivilege(Privileges.TrackingEnabled) || (credits.TeamId <= 0)){
 
                 cfg.common.isActivated = true;
                 cfg.common.isTracked = false;
@@ -238,7 +240,7 @@ namespace Lordaria
 
                 FindViewById<TextView>(Resource.Id.Key).Text = (cfg.common.credentials != null) ? cfg.common.credentials.CredentialsKey : "";
 
-				if(credits.HasPrivilege(Privileges.MessageReading) && (credits.TeamId > 0)){
+				if(credits.HasPrivilege(Privileges.Messaging) && (credits.TeamId > 0)){
 					Intent svc = new Intent(this, typeof(MessagingService));
 					StartService(svc);
 				}
@@ -266,7 +268,7 @@ namespace Lordaria
                         Intent svc = new Intent(this, typeof(TrackingService));
                         StartService(svc);
 
-                        if (credits.HasPrivilege(Privileges.MessageReading) && (credits.TeamId > 0))
+                        if (credits.HasPrivilege(Privileges.Messaging) && (credits.TeamId > 0))
                         {
                             Intent svc2 = new Intent(this, typeof(MessagingService));
                             StartService(svc2);
@@ -285,6 +287,14 @@ namespace Lordaria
 			base.OnResume();
             AppDelegate.analytics.trackScreen("Options");
         }
+
+		protected override void OnPause(){
+			base.OnPause();
+			// The app takes the configuration as saved here, with the credentials of an activation
+			// (the file does not hold them), and applies it
+			AppDelegate.cfg = cfg;
+			AppDelegate.ReloadConfiguration();
+		}
 
 		void HandleTracking (object sender, CompoundButton.CheckedChangeEventArgs e)
 		{

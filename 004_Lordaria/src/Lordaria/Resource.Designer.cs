@@ -1410,6 +1410,171 @@ namespace Lordaria {
 			// aapt resource value: 0x7f02016f
 			public const int ZM = 2130837871;
 			
+			// aapt resource value: 0x7f020172
+			public const int m_marker_0 = 2130837874;
+			
+			// aapt resource value: 0x7f020173
+			public const int m_marker_1 = 2130837875;
+			
+			// aapt resource value: 0x7f020174
+			public const int m_marker_10 = 2130837876;
+			
+			// aapt resource value: 0x7f020175
+			public const int m_marker_11 = 2130837877;
+			
+			// aapt resource value: 0x7f020176
+			public const int m_marker_12 = 2130837878;
+			
+			// aapt resource value: 0x7f020177
+			public const int m_marker_13 = 2130837879;
+			
+			// aapt resource value: 0x7f020178
+			public const int m_marker_14 = 2130837880;
+			
+			// aapt resource value: 0x7f020179
+			public const int m_marker_15 = 2130837881;
+			
+			// aapt resource value: 0x7f02017a
+			public const int m_marker_16 = 2130837882;
+			
+			// aapt resource value: 0x7f02017b
+			public const int m_marker_17 = 2130837883;
+			
+			// aapt resource value: 0x7f02017c
+			public const int m_marker_2 = 2130837884;
+			
+			// aapt resource value: 0x7f02017d
+			public const int m_marker_22 = 2130837885;
+			
+			// aapt resource value: 0x7f02017e
+			public const int m_marker_3 = 2130837886;
+			
+			// aapt resource value: 0x7f02017f
+			public const int m_marker_4 = 2130837887;
+			
+			// aapt resource value: 0x7f020180
+			public const int m_marker_5 = 2130837888;
+			
+			// aapt resource value: 0x7f020181
+			public const int m_marker_6 = 2130837889;
+			
+			// aapt resource value: 0x7f020182
+			public const int m_marker_7 = 2130837890;
+			
+			// aapt resource value: 0x7f020183
+			public const int m_marker_8 = 2130837891;
+			
+			// aapt resource value: 0x7f020184
+			public const int m_marker_9 = 2130837892;
+			
+			// aapt resource value: 0x7f020185
+			public const int m_marker_e1 = 2130837893;
+			
+			// aapt resource value: 0x7f020186
+			public const int m_marker_e2 = 2130837894;
+			
+			// aapt resource value: 0x7f020187
+			public const int m_marker_e3 = 2130837895;
+			
+			// aapt resource value: 0x7f020188
+			public const int m_marker_e4 = 2130837896;
+			
+			// aapt resource value: 0x7f020189
+			public const int m_marker_e5 = 2130837897;
+			
+			// aapt resource value: 0x7f02018a
+			public const int m_marker_e6 = 2130837898;
+			
+			// aapt resource value: 0x7f02018b
+			public const int m_marker_e7 = 2130837899;
+			
+			// aapt resource value: 0x7f02018c
+			public const int marker_0 = 2130837900;
+			
+			// aapt resource value: 0x7f02018d
+			public const int marker_1 = 2130837901;
+			
+			// aapt resource value: 0x7f02018e
+			public const int marker_10 = 2130837902;
+			
+			// aapt resource value: 0x7f02018f
+			public const int marker_11 = 2130837903;
+			
+			// aapt resource value: 0x7f020190
+			public const int marker_12 = 2130837904;
+			
+			// aapt resource value: 0x7f020191
+			public const int marker_13 = 2130837905;
+			
+			// aapt resource value: 0x7f020192
+			public const int marker_14 = 2130837906;
+			
+			// aapt resource value: 0x7f020193
+			public const int marker_15 = 2130837907;
+			
+			// aapt resource value: 0x7f020194
+			public const int marker_16 = 2130837908;
+			
+			// aapt resource value: 0x7f020195
+			public const int marker_17 = 2130837909;
+			
+			// aapt resource value: 0x7f020196
+			public const int marker_2 = 2130837910;
+			
+			// aapt resource value: 0x7f020197
+			public const int marker_22 = 2130837911;
+			
+			// aapt resource value: 0x7f020198
+			public const int marker_3 = 2130837912;
+			
+			// aapt resource value: 0x7f020199
+			public const int marker_4 = 2130837913;
+			
+			// aapt resource value: 0x7f02019a
+			public const int marker_5 = 2130837914;
+			
+			// aapt resource value: 0x7f02019b
+			public const int marker_6 = 2130837915;
+			
+			// aapt resource value: 0x7f02019c
+			public const int marker_7 = 2130837916;
+			
+			// aapt resource value: 0x7f02019d
+			public const int marker_8 = 2130837917;
+			
+			// aapt resource value: 0x7f02019e
+			public const int marker_9 = 2130837918;
+			
+			// aapt resource value: 0x7f02019f
+			public const int marker_e1 = 2130837919;
+			
+			// aapt resource value: 0x7f0201a0
+			public const int marker_e2 = 2130837920;
+			
+			// aapt resource value: 0x7f0201a1
+			public const int marker_e3 = 2130837921;
+			
+			// aapt resource value: 0x7f0201a2
+			public const int marker_e4 = 2130837922;
+			
+			// aapt resource value: 0x7f0201a3
+			public const int marker_e5 = 2130837923;
+			
+			// aapt resource value: 0x7f0201a4
+			public const int marker_e6 = 2130837924;
+			
+			// aapt resource value: 0x7f0201a5
+			public const int marker_e7 = 2130837925;
+			
+			// aapt resource value: 0x7f0201a6
+			public const int notification = 2130837926;
+			
+			// aapt resource value: 0x7f0201a7
+			public const int StartStop = 2130837927;
+			
+			// aapt resource value: 0x7f0201a8
+			public const int TimeStation = 2130837928;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1870,6 +2035,189 @@ namespace Lordaria {
 			// aapt resource value: 0x7f0a000f
 			public const int wide = 2131361807;
 			
+			// aapt resource value: 0x7f0a0096
+			public const int btnPointGoTeamDet = 2131361942;
+			
+			// aapt resource value: 0x7f0a0097
+			public const int category = 2131361943;
+			
+			// aapt resource value: 0x7f0a0098
+			public const int cbActived = 2131361944;
+			
+			// aapt resource value: 0x7f0a0099
+			public const int chTeamDetCenter = 2131361945;
+			
+			// aapt resource value: 0x7f0a009a
+			public const int eventLayout = 2131361946;
+			
+			// aapt resource value: 0x7f0a009b
+			public const int flag = 2131361947;
+			
+			// aapt resource value: 0x7f0a009c
+			public const int group1 = 2131361948;
+			
+			// aapt resource value: 0x7f0a009d
+			public const int group2 = 2131361949;
+			
+			// aapt resource value: 0x7f0a009e
+			public const int imgEmail = 2131361950;
+			
+			// aapt resource value: 0x7f0a009f
+			public const int imgFacebook = 2131361951;
+			
+			// aapt resource value: 0x7f0a00a0
+			public const int imgLogo = 2131361952;
+			
+			// aapt resource value: 0x7f0a00a1
+			public const int imgTeamDetCall = 2131361953;
+			
+			// aapt resource value: 0x7f0a00a2
+			public const int imgTeamDetCountry = 2131361954;
+			
+			// aapt resource value: 0x7f0a00a3
+			public const int imgTeamDetResults = 2131361955;
+			
+			// aapt resource value: 0x7f0a00a4
+			public const int imgTeamDetWWW = 2131361956;
+			
+			// aapt resource value: 0x7f0a00a5
+			public const int imgTwitter = 2131361957;
+			
+			// aapt resource value: 0x7f0a00a6
+			public const int imgWWW = 2131361958;
+			
+			// aapt resource value: 0x7f0a00a7
+			public const int imperial = 2131361959;
+			
+			// aapt resource value: 0x7f0a00a8
+			public const int Key = 2131361960;
+			
+			// aapt resource value: 0x7f0a00a9
+			public const int lstActivities = 2131361961;
+			
+			// aapt resource value: 0x7f0a00aa
+			public const int lstEvents = 2131361962;
+			
+			// aapt resource value: 0x7f0a00ab
+			public const int map_hybrid = 2131361963;
+			
+			// aapt resource value: 0x7f0a00ac
+			public const int map_marine = 2131361964;
+			
+			// aapt resource value: 0x7f0a00ad
+			public const int map_satellite = 2131361965;
+			
+			// aapt resource value: 0x7f0a00ae
+			public const int map_standard = 2131361966;
+			
+			// aapt resource value: 0x7f0a00af
+			public const int mapgroup = 2131361967;
+			
+			// aapt resource value: 0x7f0a00b0
+			public const int metric = 2131361968;
+			
+			// aapt resource value: 0x7f0a00b1
+			public const int number = 2131361969;
+			
+			// aapt resource value: 0x7f0a00b2
+			public const int okBtn = 2131361970;
+			
+			// aapt resource value: 0x7f0a00b3
+			public const int radio_local = 2131361971;
+			
+			// aapt resource value: 0x7f0a00b4
+			public const int rank = 2131361972;
+			
+			// aapt resource value: 0x7f0a00b5
+			public const int search = 2131361973;
+			
+			// aapt resource value: 0x7f0a00b6
+			public const int selectionButton = 2131361974;
+			
+			// aapt resource value: 0x7f0a00b7
+			public const int StageListItemAltitude = 2131361975;
+			
+			// aapt resource value: 0x7f0a00b8
+			public const int StageListItemClimb = 2131361976;
+			
+			// aapt resource value: 0x7f0a00b9
+			public const int StageListItemDescend = 2131361977;
+			
+			// aapt resource value: 0x7f0a00ba
+			public const int StageListItemDistance = 2131361978;
+			
+			// aapt resource value: 0x7f0a00bb
+			public const int StageListItemTitle = 2131361979;
+			
+			// aapt resource value: 0x7f0a00bc
+			public const int status = 2131361980;
+			
+			// aapt resource value: 0x7f0a00bd
+			public const int team = 2131361981;
+			
+			// aapt resource value: 0x7f0a00be
+			public const int teamName = 2131361982;
+			
+			// aapt resource value: 0x7f0a00bf
+			public const int teamResultList = 2131361983;
+			
+			// aapt resource value: 0x7f0a00c0
+			public const int time_0 = 2131361984;
+			
+			// aapt resource value: 0x7f0a00c1
+			public const int time_1 = 2131361985;
+			
+			// aapt resource value: 0x7f0a00c2
+			public const int tsResultList = 2131361986;
+			
+			// aapt resource value: 0x7f0a00c3
+			public const int tvDate = 2131361987;
+			
+			// aapt resource value: 0x7f0a00c4
+			public const int tvDescription = 2131361988;
+			
+			// aapt resource value: 0x7f0a00c5
+			public const int tvName = 2131361989;
+			
+			// aapt resource value: 0x7f0a00c6
+			public const int txtTeamDetAltitude = 2131361990;
+			
+			// aapt resource value: 0x7f0a00c7
+			public const int txtTeamDetBattery = 2131361991;
+			
+			// aapt resource value: 0x7f0a00c8
+			public const int txtTeamDetDistanceGone = 2131361992;
+			
+			// aapt resource value: 0x7f0a00c9
+			public const int txtTeamDetDistanceLeft = 2131361993;
+			
+			// aapt resource value: 0x7f0a00ca
+			public const int txtTeamDetMembers = 2131361994;
+			
+			// aapt resource value: 0x7f0a00cb
+			public const int txtTeamDetNextDistance = 2131361995;
+			
+			// aapt resource value: 0x7f0a00cc
+			public const int txtTeamDetNumber = 2131361996;
+			
+			// aapt resource value: 0x7f0a00cd
+			public const int txtTeamDetPrevDistance = 2131361997;
+			
+			// aapt resource value: 0x7f0a00ce
+			public const int txtTeamDetRank = 2131361998;
+			
+			// aapt resource value: 0x7f0a00cf
+			public const int txtTeamDetSpeed = 2131361999;
+			
+			// aapt resource value: 0x7f0a00d0
+			public const int txtTeamDetStatus = 2131362000;
+			
+			// aapt resource value: 0x7f0a00d1
+			public const int txtTeamDetToNextTC = 2131362001;
+			
+			// aapt resource value: 0x7f0a00d2
+			public const int txtTeamDetUpdate = 2131362002;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1986,6 +2334,36 @@ namespace Lordaria {
 			// aapt resource value: 0x7f03001c
 			public const int TSResult = 2130903068;
 			
+			// aapt resource value: 0x7f03001d
+			public const int EventListView = 2130903069;
+			
+			// aapt resource value: 0x7f03001e
+			public const int options = 2130903070;
+			
+			// aapt resource value: 0x7f03001f
+			public const int SelectionTeamView = 2130903071;
+			
+			// aapt resource value: 0x7f030020
+			public const int SplashView = 2130903072;
+			
+			// aapt resource value: 0x7f030021
+			public const int StageListItem = 2130903073;
+			
+			// aapt resource value: 0x7f030022
+			public const int TeamDetailsView = 2130903074;
+			
+			// aapt resource value: 0x7f030023
+			public const int TeamListItem = 2130903075;
+			
+			// aapt resource value: 0x7f030024
+			public const int TeamListItemCategory = 2130903076;
+			
+			// aapt resource value: 0x7f030025
+			public const int TeamResults = 2130903077;
+			
+			// aapt resource value: 0x7f030026
+			public const int TSResults = 2130903078;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2070,6 +2448,18 @@ namespace Lordaria {
 			
 			// aapt resource value: 0x7f050011
 			public const int status_bar_notification_info_overflow = 2131034129;
+			
+			// aapt resource value: 0x7f050019
+			public const int legal = 2131034137;
+			
+			// aapt resource value: 0x7f05001a
+			public const int notificationSticky = 2131034138;
+			
+			// aapt resource value: 0x7f05001b
+			public const int options = 2131034139;
+			
+			// aapt resource value: 0x7f05001c
+			public const int tracking_stopped = 2131034140;
 			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -1,7 +1,6 @@
 using System;
 using Android.App;
 using Android.Content;
-using Android.Content.PM;
 using Android.Graphics;
 using Android.Runtime;
 using Android.Views;
@@ -24,12 +23,14 @@ namespace Lordaria
 			SetContentView (Resource.Layout.SplashView);
 
 			try {
+				// Initialize first: the configuration file is read through the file proxy it assigns.
+				AppDelegate.Initialize(Resources, this);
 				if (AppDelegate.cfg == null) {
 					// The configuration is only created on first launch of the process and is kept
 					// across later splash starts.
 					AppDelegate.cfg = new ConfigurationProxy (ApplicationContext.FilesDir.ToString());
+					AppDelegate.ReloadConfiguration();
 				}
-				AppDelegate.Initialize(Resources, this);
 				AppDelegate.DE.cacheLocation = ApplicationContext.CacheDir.ToString ();
 				AppDelegate.DE.cacheEnabled = true;
 				// Subscribed before Init so that an update raised during loading is not missed.
@@ -52,7 +53,7 @@ namespace Lordaria
 			// Unsubscribes first so that further event updates do not save again or start the list
 			// a second time.
 			AppDelegate.DE.events.OnDataUpdated -= HandleOnDataUpdated;
-			Loader.SaveObject<EventList> (AppDelegate.DE.events.Value, Path.Combine (ApplicationContext.FilesDir.ToString (), "events.dat"), SerializationMode.Json);
+			Loader.SaveObject<EventList> (AppDelegate.DE.events.Value, Path.Combine (ApplicationContext.FilesDir.ToString (), "events.dat"), SerializationMode.Xml);
 
 			// Wait 3 seconds before switching activity (for logo display)
 			int timeToWait = 3000 - (int)(DateTime.UtcNow - startTime).TotalMilliseconds;

@@ -186,10 +186,8 @@ namespace Lordaria
             {
                 if (location != null)
                 {
-                    // Same swapped latitude/longitude assignment as AndroidGPSInfoProvider; both
-                    // must stay in step.
-                    position.latitude = location.Longitude;
-                    position.longtitude = location.Latitude;
+                    position.latitude = location.Latitude;
+                    position.longtitude = location.Longitude;
                     position.altitude = location.Altitude;
                 }
                 return position;

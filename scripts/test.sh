@@ -1,0 +1,13 @@
+#!/usr/bin/env bash
+# The one test command: builds the solution in Release, starts the stand-in services, runs every
+# test, stops the services, and exits with the tests' code.
+set -e
+cd "$(dirname "$0")/.."
+dotnet build Lordaria.sln -c Release -nologo
+trap 'bash scripts/services.sh stop' EXIT
+bash scripts/services.sh start
+. scripts/env.sh
+set +e
+dotnet test Lordaria.sln -c Release --no-build -nologo
+rc=$?
+exit $rc
