@@ -8,6 +8,7 @@ trap 'bash scripts/services.sh stop' EXIT
 bash scripts/services.sh start
 . scripts/env.sh
 set +e
-dotnet test Lordaria.sln -c Release --no-build -nologo
+# -m:1: the test projects run one after another against the one set of services
+dotnet test Lordaria.sln -c Release --no-build -nologo -m:1
 rc=$?
 exit $rc

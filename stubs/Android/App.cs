@@ -44,8 +44,6 @@ namespace Android.App
 		internal Menu menu;
 		string title;
 
-		public Intent Intent { get; set; }
-		public bool IsFinishing { get { return finishing; } }
 		public LayoutInflater LayoutInflater { get { return new LayoutInflater(this); } }
 
 		/// <summary>The title set, else the Label of the [Activity] attribute.</summary>
@@ -85,7 +83,6 @@ namespace Android.App
 		internal static void Launch(Intent intent)
 		{
 			var a = (Activity)Activator.CreateInstance(intent.component);
-			a.Intent = intent;
 			var prev = Device.Top;
 			if (prev != null && prev.resumed) { prev.resumed = false; prev.OnPause(); }
 			Device.Activities.Add(a);
@@ -162,14 +159,13 @@ namespace Android.App
 		internal EventHandler<DialogClickEventArgs> onPositive, onNegative;
 		internal bool cancelable;
 
-		public void Show() { lock (Device.Dialogs) Device.Dialogs.Add(this); }
-		public void Dismiss() { lock (Device.Dialogs) Device.Dialogs.Remove(this); }
+		internal void Dismiss() { lock (Device.Dialogs) Device.Dialogs.Remove(this); }
 
 		/// <summary>A tap on a button: its handler runs and the dialog goes.</summary>
 		internal void Press(bool isPositive)
 		{
 			Dismiss();
-			(isPositive ? onPositive : onNegative)?.Invoke(this, new DialogClickEventArgs(isPositive ? -1 : -2));
+			(isPositive ? onPositive : onNegative)?.Invoke(this, new DialogClickEventArgs());
 		}
 
 		public class Builder : Java.Lang.Object
@@ -184,36 +180,33 @@ namespace Android.App
 			public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { d.positive = text; d.onPositive = handler; return this; }
 			public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { d.negative = text; d.onNegative = handler; return this; }
 
-			public AlertDialog Create() { return (AlertDialog)d.MemberwiseClone(); }
-
 			public AlertDialog Show()
 			{
-				var dialog = Create();
-				dialog.Show();
+				var dialog = (AlertDialog)d.MemberwiseClone();
+				lock (Device.Dialogs) Device.Dialogs.Add(dialog);
 				return dialog;
 			}
 		}
 	}
 
 	[Flags]
-	public enum NotificationFlags { ShowLights = 1, OngoingEvent = 2, Insistent = 4, OnlyAlertOnce = 8, AutoCancel = 16, NoClear = 32 }
+	public enum NotificationFlags { OngoingEvent = 2 }
 
 	public class Notification : Java.Lang.Object
 	{
+		internal int icon;
 		internal string title, text;
+		internal PendingIntent contentIntent;
 
-		public Notification(int icon, string tickerText) { Icon = icon; TickerText = tickerText; title = tickerText; }
+		public Notification(int icon, string tickerText) { this.icon = icon; title = tickerText; }
 
-		public int Icon { get; set; }
-		public string TickerText { get; set; }
 		public NotificationFlags Flags { get; set; }
-		public PendingIntent ContentIntent { get; set; }
 
 		public void SetLatestEventInfo(Context context, string contentTitle, string contentText, PendingIntent contentIntent)
 		{
 			title = contentTitle;
 			text = contentText;
-			ContentIntent = contentIntent;
+			this.contentIntent = contentIntent;
 		}
 
 		public class Builder : Java.Lang.Object
@@ -222,7 +215,7 @@ namespace Android.App
 
 			public Builder(Context context) { }
 
-			public Builder SetSmallIcon(int icon) { n.Icon = icon; return this; }
+			public Builder SetSmallIcon(int icon) { n.icon = icon; return this; }
 			public Builder SetContentTitle(string title) { n.title = title; return this; }
 			public Builder SetContentText(string text) { n.text = text; return this; }
 			public Notification Build() { return (Notification)n.MemberwiseClone(); }
@@ -230,7 +223,7 @@ namespace Android.App
 	}
 
 	[Flags]
-	public enum PendingIntentFlags { UpdateCurrent = 134217728, CancelCurrent = 268435456, NoCreate = 536870912, OneShot = 1073741824 }
+	public enum PendingIntentFlags { UpdateCurrent = 134217728 }
 
 	public class PendingIntent : Java.Lang.Object
 	{

@@ -35,13 +35,7 @@ namespace Android.Content
 
 		public void StartService(Intent service) { Device.Post(() => Service.Start(service)); }
 
-		public bool StopService(Intent name)
-		{
-			bool running;
-			lock (Device.Services) running = Device.Services.ContainsKey(name.component);
-			Device.Post(() => Service.Stop(name.component));
-			return running;
-		}
+		public void StopService(Intent name) { Device.Post(() => Service.Stop(name.component)); }
 
 		public Java.Lang.Object GetSystemService(string name)
 		{
@@ -64,37 +58,31 @@ namespace Android.Content
 		public const string ExtraText = "android.intent.extra.TEXT";
 
 		internal System.Type component;
-		internal string type;
+		internal string action, type;
+		internal Android.Net.Uri data;
 		internal readonly Dictionary<string, string> extras = new Dictionary<string, string>();
 
-		public Intent(string action) { Action = action; }
-		public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
+		public Intent(string action) { this.action = action; }
+		public Intent(string action, Android.Net.Uri uri) { this.action = action; data = uri; }
 		public Intent(Context packageContext, System.Type type) { component = type; }
-
-		public string Action { get; set; }
-		public Android.Net.Uri Data { get; set; }
 
 		public Intent SetType(string type) { this.type = type; return this; }
 
 		/// <summary>As on Android, setting the data clears the type.</summary>
-		public Intent SetData(Android.Net.Uri data) { Data = data; type = null; return this; }
+		public Intent SetData(Android.Net.Uri data) { this.data = data; type = null; return this; }
 
 		public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
 
 		/// <summary>The screen's form: action, data, type and extras.</summary>
 		public override string ToString()
 		{
-			string s = Action + (Data != null ? " " + Data : "") + (type != null ? " type=" + type : "");
+			string s = action + (data != null ? " " + data : "") + (type != null ? " type=" + type : "");
 			foreach (var e in extras) s += " " + e.Key + "=\"" + e.Value + "\"";
 			return component != null ? component.Name : s;
 		}
 	}
 
-	public class DialogClickEventArgs : EventArgs
-	{
-		public DialogClickEventArgs(int which) { Which = which; }
-		public int Which { get; }
-	}
+	public class DialogClickEventArgs : EventArgs { }
 }
 
 namespace Android.Content.Res
@@ -102,8 +90,6 @@ namespace Android.Content.Res
 	public class Resources : Java.Lang.Object
 	{
 		internal static readonly Resources Instance = new Resources();
-
-		public string GetString(int id) { return AppRes.String(id); }
 
 		public class NotFoundException : Exception
 		{

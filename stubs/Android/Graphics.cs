@@ -10,10 +10,9 @@ namespace Android.Graphics
 {
 	public struct Color
 	{
-		public Color(int r, int g, int b) { R = (byte)r; G = (byte)g; B = (byte)b; }
-		public byte R { get; }
-		public byte G { get; }
-		public byte B { get; }
+		readonly int rgb;
+
+		public Color(int r, int g, int b) { rgb = r << 16 | g << 8 | b; }
 		public static Color White { get { return new Color(255, 255, 255); } }
 		public static Color Red { get { return new Color(255, 0, 0); } }
 	}
@@ -54,9 +53,8 @@ namespace Android.Locations
 
 	public class Location : Java.Lang.Object
 	{
-		public Location(string provider) { Provider = provider; }
+		public Location(string provider) { }
 
-		public string Provider { get; }
 		public double Latitude { get; set; }
 		public double Longitude { get; set; }
 		public double Altitude { get; set; }

@@ -30,7 +30,6 @@ namespace Android.Gms.Maps
 
 	public class GoogleMap : Java.Lang.Object
 	{
-		public const int MapTypeNone = 0;
 		public const int MapTypeNormal = 1;
 		public const int MapTypeSatellite = 2;
 		public const int MapTypeTerrain = 3;
@@ -40,18 +39,18 @@ namespace Android.Gms.Maps
 		internal readonly List<Marker> markers = new List<Marker>();
 
 		public int MapType { get; set; } = MapTypeNormal;
-		public CameraPosition CameraPosition { get; internal set; } = new CameraPosition(new LatLng(0, 0), 2, 0, 0);
+		internal CameraPosition camera = new CameraPosition(new LatLng(0, 0), 2);
 
 		public Polyline AddPolyline(PolylineOptions options)
 		{
-			var p = new Polyline { map = this, Points = options.points.ToList() };
+			var p = new Polyline { points = options.points.ToList() };
 			polylines.Add(p);
 			return p;
 		}
 
 		public Marker AddMarker(MarkerOptions options)
 		{
-			var m = new Marker { map = this, Position = options.position, Title = options.title, icon = options.icon };
+			var m = new Marker { position = options.position, title = options.title, icon = options.icon };
 			markers.Add(m);
 			return m;
 		}
@@ -62,8 +61,7 @@ namespace Android.Gms.Maps
 			markers.Clear();
 		}
 
-		public void MoveCamera(CameraUpdate update) { CameraPosition = update.apply(CameraPosition); }
-		public void AnimateCamera(CameraUpdate update) { MoveCamera(update); }
+		public void MoveCamera(CameraUpdate update) { camera = update.apply(camera); }
 	}
 
 	public class CameraUpdate : Java.Lang.Object
@@ -73,9 +71,8 @@ namespace Android.Gms.Maps
 
 	public static class CameraUpdateFactory
 	{
-		public static CameraUpdate NewLatLng(LatLng latLng) { return new CameraUpdate { apply = c => new CameraPosition(latLng, c.Zoom, c.Tilt, c.Bearing) }; }
-		public static CameraUpdate NewLatLngZoom(LatLng latLng, float zoom) { return new CameraUpdate { apply = c => new CameraPosition(latLng, zoom, c.Tilt, c.Bearing) }; }
-		public static CameraUpdate ZoomTo(float zoom) { return new CameraUpdate { apply = c => new CameraPosition(c.Target, zoom, c.Tilt, c.Bearing) }; }
+		public static CameraUpdate NewLatLng(LatLng latLng) { return new CameraUpdate { apply = c => new CameraPosition(latLng, c.Zoom) }; }
+		public static CameraUpdate NewLatLngZoom(LatLng latLng, float zoom) { return new CameraUpdate { apply = c => new CameraPosition(latLng, zoom) }; }
 	}
 }
 
@@ -86,16 +83,13 @@ namespace Android.Gms.Maps.Model
 		public LatLng(double latitude, double longitude) { Latitude = latitude; Longitude = longitude; }
 		public double Latitude { get; }
 		public double Longitude { get; }
-		public override string ToString() { return FormattableString.Invariant($"{Latitude:0.000000},{Longitude:0.000000}"); }
 	}
 
 	public class CameraPosition : Java.Lang.Object
 	{
-		public CameraPosition(LatLng target, float zoom, float tilt, float bearing) { Target = target; Zoom = zoom; Tilt = tilt; Bearing = bearing; }
+		internal CameraPosition(LatLng target, float zoom) { Target = target; Zoom = zoom; }
 		public LatLng Target { get; }
 		public float Zoom { get; }
-		public float Tilt { get; }
-		public float Bearing { get; }
 	}
 
 	public class BitmapDescriptor : Java.Lang.Object
@@ -111,20 +105,13 @@ namespace Android.Gms.Maps.Model
 	public class PolylineOptions : Java.Lang.Object
 	{
 		internal readonly List<LatLng> points = new List<LatLng>();
-		internal int color;
-		internal float width;
 
 		public PolylineOptions Add(params LatLng[] points) { this.points.AddRange(points); return this; }
-		public PolylineOptions InvokeColor(int color) { this.color = color; return this; }
-		public PolylineOptions InvokeWidth(float width) { this.width = width; return this; }
-		public IList<LatLng> Points { get { return points; } }
 	}
 
 	public class Polyline : Java.Lang.Object
 	{
-		internal GoogleMap map;
-		public IList<LatLng> Points { get; set; }
-		public void Remove() { map.polylines.Remove(this); }
+		internal List<LatLng> points;
 	}
 
 	public class MarkerOptions : Java.Lang.Object
@@ -140,11 +127,8 @@ namespace Android.Gms.Maps.Model
 
 	public class Marker : Java.Lang.Object
 	{
-		internal GoogleMap map;
+		internal LatLng position;
+		internal string title;
 		internal BitmapDescriptor icon;
-		public LatLng Position { get; set; }
-		public string Title { get; set; }
-		public void SetIcon(BitmapDescriptor icon) { this.icon = icon; }
-		public void Remove() { map.markers.Remove(this); }
 	}
 }

@@ -147,11 +147,7 @@ namespace Android.Views
 
 namespace Android.Text
 {
-	public class TextChangedEventArgs : EventArgs
-	{
-		public TextChangedEventArgs(IEnumerable<char> text) { Text = text; }
-		public IEnumerable<char> Text { get; }
-	}
+	public class TextChangedEventArgs : EventArgs { }
 }
 
 namespace Android.Widget
@@ -178,7 +174,7 @@ namespace Android.Widget
 			set
 			{
 				text = value ?? "";
-				TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs(text));
+				TextChanged?.Invoke(this, new Android.Text.TextChangedEventArgs());
 			}
 		}
 
@@ -252,7 +248,7 @@ namespace Android.Widget
 
 	public class RadioGroup : LinearLayout
 	{
-		public int CheckedRadioButtonId { get; private set; } = NoId;
+		internal int CheckedRadioButtonId = NoId;
 		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
 		/// <summary>Checks the button of that id, unchecks the others and tells the listeners.</summary>
@@ -305,19 +301,16 @@ namespace Android.Widget
 	{
 		public event EventHandler<ItemClickEventArgs> ItemClick;
 
-		internal void OnItemClick(View view, int position, long id) { ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, id)); }
+		internal void OnItemClick(int position) { ItemClick?.Invoke(this, new ItemClickEventArgs(position)); }
 
 		public class ItemClickEventArgs : EventArgs
 		{
-			public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-			public AdapterView Parent { get; }
-			public View View { get; }
+			public ItemClickEventArgs(int position) { Position = position; }
 			public int Position { get; }
-			public long Id { get; }
 		}
 	}
 
-	public enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
+	enum ChoiceMode { None = 0, Single = 1, Multiple = 2 }
 
 	/// <summary>Its rows are the adapter's GetView results, built again (handing back the old row
 	/// for reuse) whenever the adapter is set or tells of a change, at the next layout.</summary>
@@ -341,14 +334,14 @@ namespace Android.Widget
 		}
 
 		public bool FastScrollEnabled { get; set; }
-		public ChoiceMode ChoiceMode { get; set; }
+		internal ChoiceMode ChoiceMode;
 
 		public void SetItemChecked(int position, bool value)
 		{
 			if (value) checkedItems.Add(position); else checkedItems.Remove(position);
 		}
 
-		public bool IsItemChecked(int position) { return checkedItems.Contains(position); }
+		internal bool IsItemChecked(int position) { return checkedItems.Contains(position); }
 
 		void Invalidate() { dirty = true; }
 
@@ -370,7 +363,7 @@ namespace Android.Widget
 			Layout();
 			if (ChoiceMode == ChoiceMode.Multiple) SetItemChecked(position, !IsItemChecked(position));
 			if (ChoiceMode == ChoiceMode.Single) { checkedItems.Clear(); SetItemChecked(position, true); }
-			OnItemClick(position < rows.Count ? rows[position] : null, position, adapter.GetItemId(position));
+			OnItemClick(position);
 		}
 
 		internal override void Init(Func<string, string> attr)

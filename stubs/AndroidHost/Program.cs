@@ -52,7 +52,7 @@ namespace AndroidHost
 		public Activity Activity { get { return Device.Top; } }
 
 		/// <summary>Starts the app's MainLauncher activity with its data under dataDir (a new temp folder when null).</summary>
-		public string Start(string dataDir)
+		public string Start(string dataDir = null)
 		{
 			// The app's settings (environment variables on a device) point at 127.0.0.1 unless given
 			foreach (var s in new[] { "LORDARIA_ROOT_URL=http://127.0.0.1:5080/events/2013_4", "LORDARIA_TABLE_URL=http://127.0.0.1:10002/lordariastorage", "LORDARIA_SAS_URL=http://127.0.0.1:5080/sas" })
@@ -180,11 +180,11 @@ namespace AndroidHost
 			if (top?.content?.Find(v => v is MapView) is MapView mv)
 			{
 				var map = mv.map;
-				var c = map.CameraPosition;
+				var c = map.camera;
 				o.Append("map type=").Append(map.MapType).Append(" camera=").Append(N(c.Target.Latitude)).Append(',').Append(N(c.Target.Longitude)).Append(" zoom=").Append(N(c.Zoom)).Append('\n');
-				for (int i = 0; i < map.polylines.Count; i++) o.Append("polyline ").Append(i).Append(" points=").Append(map.polylines[i].Points.Count).Append('\n');
+				for (int i = 0; i < map.polylines.Count; i++) o.Append("polyline ").Append(i).Append(" points=").Append(map.polylines[i].points.Count).Append('\n');
 				foreach (var m in map.markers)
-					o.Append("marker ").Append(Q(m.Title)).Append(' ').Append(N(m.Position.Latitude)).Append(',').Append(N(m.Position.Longitude)).Append(" icon=").Append(m.icon?.bitmap).Append('\n');
+					o.Append("marker ").Append(Q(m.title)).Append(' ').Append(N(m.position.Latitude)).Append(',').Append(N(m.position.Longitude)).Append(" icon=").Append(m.icon?.bitmap).Append('\n');
 			}
 			lock (Device.Dialogs)
 				foreach (var d in Device.Dialogs)
