@@ -15,8 +15,15 @@ namespace DataUtils.Tests
     /// <summary>
     /// The library against the back end's sample events (stubs/Backend/sample), one test at a time.
     /// </summary>
-    public class BackendTests
+    public class BackendTests : IDisposable
     {
+        readonly string cache = Directory.CreateTempSubdirectory().FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(cache, true);
+        }
+
         [Fact]
         public void AutoProviderFetchesKeysOncePerEvent()
         {
@@ -49,27 +56,34 @@ namespace DataUtils.Tests
             Assert.NotEmpty(auto.GetTeams(8));
             Assert.NotEmpty(auto.GetTeams(7));
             Assert.True(auto.GetMobilePrivileges("Z999999999999").IsEmpty);
+            // Event 7's keys serve both its calls; after event 8 they are fetched again.
             Assert.Equal(new[] { "/events/7", "/events/8", "/events/7", "/privileges" }, asked);
 
             relay.Stop();
             Assert.Null(auto.GetMobilePrivileges("Z999999999999"));
         }
 
-        [Fact]
-        public void EngineFollowsTheSampleEvent()
+        /// <summary>The engine as the app drives it: the event list, then the event that has results.</summary>
+        DataEngine Follow()
         {
-            var de = new DataEngine { cacheLocation = Directory.CreateTempSubdirectory().FullName };
+            var de = new DataEngine { cacheLocation = cache };
             var listed = false;
             de.events.OnDataUpdated += () => listed = true;
             de.Init(Setup.Env("LORDARIA_ROOT_URL"));
             Setup.Until(() => listed);
+            Assert.True(de.SelectEvent(de.events.Value.events.First(e => (e.dataAvailability & (int)DataAvailabilityEnum.Results) != 0).name));
+            Setup.Until(() => de.results.IsUpToDate() && de.route.IsUpToDate() && de.TeamInfos.Count > 0 && de.TeamInfos.Values.All(i => i.rank > 0));
+            return de;
+        }
+
+        [Fact]
+        public void EngineListsEventsAndFillsTheChosenOne()
+        {
+            var de = Follow();
+            de.Stop();
+
             var events = de.events.Value.events;
             Assert.Equal(events.OrderByDescending(e => e.startDate), events);
-
-            var rally = events.First(e => (e.dataAvailability & (int)DataAvailabilityEnum.Results) != 0);
-            Assert.True(de.SelectEvent(rally.name));
-            Setup.Until(() => de.results.IsUpToDate() && de.route.IsUpToDate() && de.TeamInfos.Count > 0 && de.TeamInfos.Values.All(i => i.rank > 0));
-
             // Public teams only, in categories by first appearance, ranked by their positions.
             Assert.Equal(new[] { "Cars", "Bikes" }, de.CategoryNames);
             Assert.Equal(new[] { "1,2,3", "4" }, de.TeamCategories.Select(c => string.Join(",", c)));
@@ -80,10 +94,14 @@ namespace DataUtils.Tests
             // Time station 1 in order of passing; at the finish only team 1's time, from tracking.
             Assert.Equal(new[] { 1, 2, 3, 4 }, de.GetTSResult(1).Values);
             Assert.Equal(new[] { -1 }, de.GetTSResult(3).Values);
+        }
 
-            // A newer control row and a newer team-list notification make it load the teams again.
-            var positions = Setup.Tables.GetTableClient($"Event{rally.eventId}PositionsV2");
-            var notifications = Setup.Tables.GetTableClient($"Event{rally.eventId}NotificationsAndIncidents");
+        [Fact]
+        public void EngineReloadsTeamsOnANewerTeamListNotice()
+        {
+            var de = Follow();
+            var positions = Setup.Tables.GetTableClient($"Event{de.currentEvent.eventId}PositionsV2");
+            var notifications = Setup.Tables.GetTableClient($"Event{de.currentEvent.eventId}NotificationsAndIncidents");
             var control = positions.GetEntity<TableEntity>("1", "0").Value;
             var reloads = 0;
             de.teams.OnDataUpdated += () => reloads++;

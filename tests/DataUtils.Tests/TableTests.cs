@@ -60,7 +60,7 @@ namespace DataUtils.Tests
             var t = provider.GetTeams(evt.Id, Setup.Sas(evt.Table("TeamData"))).Single();
 
             Assert.Equal((40, "Walkers", VisibilityType.NonPublic, "Groups", CategoryEnum.Group), ((int)t.teamId, t.name, t.visibility, t.category.name, t.category.cat));
-            Assert.Equal(new[] { "Ewa 25 PL", "Piotr 0 " }, t.members.Select(m => $"{m.name} {m.Age} {m.country}"));
+            Assert.Equal(new[] { ("Ewa", 25, "PL"), ("Piotr", 0, "") }, t.members.Select(m => (m.name, m.Age, m.country)));
         }
 
         [Fact]

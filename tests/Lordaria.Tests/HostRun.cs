@@ -16,7 +16,8 @@ namespace Lordaria.Tests
 			return Directory.CreateTempSubdirectory("lordaria-test-").FullName;
 		}
 
-		/// <summary>Every screen printed, the first (the splash) included.</summary>
+		/// <summary>Every screen printed, the first (the splash) included. Without a data folder
+		/// first, call Run(NewDataDir(), ...) rather than Run("wait 5", ...).</summary>
 		public static string[] Run(string dataDir, params string[] commands)
 		{
 			var psi = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };

@@ -32,6 +32,8 @@ namespace Lordaria
 			SetContentView(Resource.Layout.options);
 		    Title = "Lordaria options";
 			cfg = new ConfigurationProxy(this.ApplicationContext.FilesDir.ToString());
+			// The file does not hold the credentials: the app keeps those of the activation
+			cfg.common.credentials = cfg.common.isActivated ? AppDelegate.cfg.common.credentials : null;
 			var cbActived = FindViewById<CheckBox>(Resource.Id.cbActived);
 			var key = FindViewById<EditText>(Resource.Id.Key);
 			var groupView = FindViewById<RadioGroup>(Resource.Id.group1);

@@ -195,7 +195,7 @@ namespace Lordaria
                 FindViewById<TextView>(Resource.Id.txtTeamDetMembers).Text = membersStr;
                 FindViewById<ImageView>(Resource.Id.btnPointGoTeamDet).Visibility = DataEngine.IsTeamOnTheMap(teamInfo) ? ViewStates.Visible : ViewStates.Gone;
 
-                FindViewById<ImageView>(Resource.Id.imgTeamDetWWW).Visibility = (teamInfo.data.link == "") ? ViewStates.Gone : ViewStates.Visible;
+                FindViewById<ImageView>(Resource.Id.imgTeamDetWWW).Visibility = string.IsNullOrEmpty(teamInfo.data.link) ? ViewStates.Gone : ViewStates.Visible;
                 // Null links are stored as empty so the click handler's Tag.ToString() has a
                 // value.
                 FindViewById<ImageView>(Resource.Id.imgTeamDetWWW).Tag = teamInfo.data.link??"";
