@@ -83,7 +83,8 @@ namespace DataUtils
             // The last fix point has no next one, so its window runs to double.MaxValue.
             double toLen = idx + 1 < FixpointDistances.Count ? FixpointDistances[idx + 1] : double.MaxValue;
 
-            foreach (TeamResult r in results.Value.teamResultList)
+            // Taken in the order of passing this station, so the rows come in time order.
+            foreach (TeamResult r in results.Value.teamResultList.OrderBy(r => idx < r.timeOnTimestations.Count ? r.timeOnTimestations[idx] : DateTime.MaxValue))
             {
                 if (idx >= r.timeOnTimestations.Count)
                     continue;

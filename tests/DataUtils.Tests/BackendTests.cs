@@ -92,7 +92,7 @@ namespace DataUtils.Tests
             Assert.Equal(new[] { 0.0 }.Concat(de.route.Value.stages.Select(s => sum += s.Statistics.distance)), de.FixpointDistances);
             Assert.True(sum > 0);
             // Time station 1 in order of passing; at the finish only team 1's time, from tracking.
-            Assert.Equal(new[] { 1, 2, 3, 4 }, de.GetTSResult(1).Values);
+            Assert.Equal(new[] { 4, 1, 2, 3 }, de.GetTSResult(1).Values);
             Assert.Equal(new[] { -1 }, de.GetTSResult(3).Values);
         }
 

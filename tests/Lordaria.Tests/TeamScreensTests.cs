@@ -70,7 +70,6 @@ namespace Lordaria.Tests
 			{
 				teams.UpdateEntity(saved, ETag.All, TableUpdateMode.Replace);
 			}
-			File.WriteAllText("/tmp/own2-details-" + DateTime.Now.Ticks + ".txt", string.Join("== SCREEN", s));//DBG
 			Assert.StartsWith(" TeamDetailsView \"Red Foxes\"", s[5]);
 			Assert.Contains("view imgTeamDetCountry ImageView visible image=PL\nview txtTeamDetNumber TextView visible text=\"Team 1 members:\"\n" +
 				"view txtTeamDetMembers TextView visible text=\"Jan Kowalski (34)\\nAnna Nowak (29)\\n\"\nview txtTeamDetStatus TextView visible text=\"running\"\n" +
