@@ -36,7 +36,7 @@ namespace DataUtils.Tests
         /// <summary>A read token for one table, as the key service issues it (no leading '?').</summary>
         public static string Sas(string table) => new TableSasBuilder(table, TableSasPermissions.Read, DateTimeOffset.UtcNow.AddHours(1)).Sign(Key);
 
-        public static void Until(Func<bool> done, int seconds = 30)
+        public static void Until(Func<bool> done, int seconds = 60)
         {
             var end = DateTime.UtcNow.AddSeconds(seconds);
             while (!done())

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using Azure;
 using Azure.Data.Tables;
 using Xunit;
@@ -12,7 +11,7 @@ namespace Lordaria.Tests
 	/// <summary>The event screen's tabs, run by the host on the back end's sample event Lordaria Rally (event 7).</summary>
 	public class EventScreenTests
 	{
-		static readonly string[] open = { "wait 5", "item lstEvents 0", "wait 8" };
+		static readonly string[] open = { "screen until list lstEvents rows=2", "item lstEvents 0", "screen until icon=StartStop\nmarker \"1 Red Foxes\"" };
 
 		[Fact]
 		public void TeamsTabGroupsPublicTeamsUnderTheirCategoriesByRank()
@@ -29,7 +28,7 @@ namespace Lordaria.Tests
 		}
 
 		[Fact]
-		public async Task NewerRowsInTheTablesUpdateRanksAndReloadTheTeams()
+		public void NewerRowsInTheTablesUpdateRanksAndReloadTheTeams()
 		{
 			var service = new TableServiceClient(new Uri(Environment.GetEnvironmentVariable("LORDARIA_TABLE_URL")),
 				new TableSharedKeyCredential("lordariastorage", Environment.GetEnvironmentVariable("LORDARIA_STORAGE_KEY")));
@@ -41,7 +40,9 @@ namespace Lordaria.Tests
 			string dir = HostRun.NewDataDir();
 			// The rows change once the teams are loaded (cached) and first polled; the poll on resuming
 			// the event screen after the team details finds them (the timer's next one is 60 s away)
-			var run = Task.Run(() => HostRun.Run(dir, open.Concat(new[] { "tap teamsTab", "wait 12", "item teamlistView 1", "back", "wait 6" }).ToArray()));
+			using var host = HostRun.Start(dir);
+			foreach (string c in open.Prepend(null).Append("tap teamsTab"))
+				HostRun.Step(host, c);
 			try
 			{
 				Assert.True(SpinWait.SpinUntil(() => Directory.GetFiles(dir, "*TeamList_new.dat", SearchOption.AllDirectories).Any(), 60000));
@@ -53,7 +54,8 @@ namespace Lordaria.Tests
 				teams.UpdateEntity(new TableEntity("1", "2") { ["Name"] = "Blue Falcons" }, ETag.All);
 				notes.UpdateEntity(new TableEntity("0", "11") { ["TimeStamp"] = now }, ETag.All);
 				positions.UpdateEntity(new TableEntity("1", "0") { ["LastNotificationOrIncidentsTimeStamp"] = now }, ETag.All);
-				string s = (await run).Last();
+				HostRun.Step(host, "item teamlistView 1");
+				string s = HostRun.Step(host, "back until team=\"Blue Falcons\"");
 				Assert.Contains("list teamlistView row 1: rank=\"2.\" flag number=\"2\" team=\"Blue Falcons\" status=\"running\"\n" +
 					"list teamlistView row 2: rank=\"3.\" flag number=\"3\" team=\"Green Wolves\" status=\"DNF\"\n" +
 					"list teamlistView row 3: rank=\"-\" flag number=\"1\" team=\"Red Foxes\" status=\"no signal\"\n", s);
@@ -62,7 +64,7 @@ namespace Lordaria.Tests
 			}
 			finally
 			{
-				await run;
+				HostRun.Quit(host);
 				foreach (var (table, row) in saved)
 					table.UpdateEntity(row, ETag.All, TableUpdateMode.Replace);
 			}

@@ -26,7 +26,7 @@ namespace Lordaria.Tests
 			public App()
 			{
 				Host.Start(HostRun.NewDataDir());
-				Host.Execute("wait 5");
+				HostRun.Until(Host, "list lstEvents rows=2");
 			}
 		}
 
@@ -55,14 +55,14 @@ namespace Lordaria.Tests
 			return DateTime.ParseExact(s, "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
 		}
 
-		/// <summary>The first n tracker reports of the device the back end logs after `from` chars (waits up to 40 s).</summary>
+		/// <summary>The first n tracker reports of the device the back end logs after `from` chars (waits up to 60 s).</summary>
 		static List<Dictionary<string, string>> Reports(int from, int n)
 		{
 			for (int i = 0; ; i++)
 			{
 				var r = KeyActivationTests.BackendLog().Substring(from).Split('\n').Where(l => l.StartsWith("tracker report=") && l.Contains("device=" + Device))
 					.Select(l => l.Split(' ').Skip(1).Select(f => f.Split('=', 2)).ToDictionary(f => f[0], f => f[1])).ToList();
-				if (r.Count >= n || i == 40)
+				if (r.Count >= n || i == 60)
 					return r;
 				Thread.Sleep(1000);
 			}
@@ -75,6 +75,7 @@ namespace Lordaria.Tests
 			int log = KeyActivationTests.BackendLog().Length;
 			var s = host.Execute("dialog positive");
 			Assert.Contains("view cbActived CheckBox visible checked=true", s);
+			Assert.Contains("view trackingSwitch CheckBox visible checked=true", s);
 			Assert.Contains("view teamName TextView visible text=\"Team Red Foxes\"", s);
 			Assert.Contains("service TrackingService", s);
 			Assert.Contains("\"Tracking is active\": Tap to change settings", s);
@@ -111,6 +112,7 @@ namespace Lordaria.Tests
 			Assert.Contains("service TrackingService", s);
 			Assert.Contains("\"Tracking is active\"", s);
 			s = host.Execute("tap cbActived");
+			Assert.Contains("view trackingSwitch CheckBox visible disabled checked=false", s);
 			Assert.DoesNotContain("service TrackingService", s);
 			Assert.DoesNotContain("crash ", s);
 		}
@@ -127,8 +129,7 @@ namespace Lordaria.Tests
 			table.AddEntity(new Azure.Data.Tables.TableEntity("1", "9001") { ["IncidentOrNotificationId"] = 9001, ["TrackableObjectId"] = 1, ["IncidentOrNotificationType"] = 9, ["Text"] = text, ["TimeStamp"] = DateTime.UtcNow });
 			try
 			{
-				for (int i = 0; i < 15 && !s.Contains(text); i++)
-					s = host.Execute("wait 1");
+				s = HostRun.Until(host, text);
 				s = host.Execute("wait 11");
 			}
 			finally

@@ -91,11 +91,7 @@ namespace Lordaria
 			groupView.CheckedChange += HandleUnitsChange;
             groupTime.CheckedChange += HandleTimeChanged;
 		    mapgroup.CheckedChange += HandleMapChanged;
-			var trackingSwitch = FindViewById<CheckBox>(Resource.Id.trackingSwitch);
-			trackingSwitch.Checked = cfg.common.isTracked;
-			// Tracking can be switched only under a key with the tracking privilege
-			trackingSwitch.Enabled = cfg.common.isActivated && cfg.common.credentials != null && cfg.common.credentials.HasPrivilege(Privileges.TrackingEnabled);
-			trackingSwitch.CheckedChange += HandleTracking;
+			ShowTracking();
 
 #if DEBUG
 			SetTestConfiguration();
@@ -206,6 +202,7 @@ namespace Lordaria
                 cfg.common.isActivated = false;
                 cfg.common.isTracked = false;
                 cfg.SaveConfiguration();
+                ShowTracking();
 
                 FindViewById<TextView>(Resource.Id.teamName).Text = "Team ";
 				Intent svc = new Intent(this, typeof(TrackingService));
@@ -239,6 +236,7 @@ namespace Lordaria
                 cfg.common.interval = E.iTrackingInterval;
                 cfg.common.endTrackingTime = E.endDate.AddDays(1);
                 cfg.SaveConfiguration();
+                ShowTracking();
 
                 FindViewById<TextView>(Resource.Id.Key).Text = (cfg.common.credentials != null) ? cfg.common.credentials.CredentialsKey : "";
 
@@ -264,6 +262,7 @@ namespace Lordaria
                         cfg.common.interval = E.iTrackingInterval;
                         cfg.common.endTrackingTime = E.endDate.AddDays(1);
                         cfg.SaveConfiguration();
+                        ShowTracking();
 
                         FindViewById<TextView>(Resource.Id.Key).Text = (cfg.common.credentials != null) ? cfg.common.credentials.CredentialsKey : "";
 
@@ -296,6 +295,16 @@ namespace Lordaria
 			// (the file does not hold them), and applies it
 			AppDelegate.cfg = cfg;
 			AppDelegate.ReloadConfiguration();
+		}
+
+		// The tracking switch shows the configuration; set from here, it starts or stops nothing
+		void ShowTracking(){
+			var trackingSwitch = FindViewById<CheckBox>(Resource.Id.trackingSwitch);
+			trackingSwitch.CheckedChange -= HandleTracking;
+			trackingSwitch.Checked = cfg.common.isTracked;
+			// Tracking can be switched only under a key with the tracking privilege
+			trackingSwitch.Enabled = cfg.common.isActivated && cfg.common.credentials != null && cfg.common.credentials.HasPrivilege(Privileges.TrackingEnabled);
+			trackingSwitch.CheckedChange += HandleTracking;
 		}
 
 		void HandleTracking (object sender, CompoundButton.CheckedChangeEventArgs e)
