@@ -975,10 +975,10 @@ namespace DataUtils
                     CategoryNames = newCategoryNames;
                     CategoryIdx = newCategoryIdx;
                     TeamCategories = newTeamCategories;
+                    // Assigned before the listeners are told: the team selection takes this list
+                    allTeams = newAllTeams;
 
                     teams.Update(obj);
-
-                    allTeams = newAllTeams;
 
                 }
             }

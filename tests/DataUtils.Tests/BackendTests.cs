@@ -71,8 +71,12 @@ namespace DataUtils.Tests
             de.events.OnDataUpdated += () => listed = true;
             de.Init(Setup.Env("LORDARIA_ROOT_URL"));
             Setup.Until(() => listed);
+            // The team list's listeners find its teams in allTeams (the app's team selection takes that list)
+            int told = 0;
+            de.teams.OnDataUpdated += () => told = de.allTeams.Count;
             Assert.True(de.SelectEvent(de.events.Value.events.First(e => (e.dataAvailability & (int)DataAvailabilityEnum.Results) != 0).name));
             Setup.Until(() => de.results.IsUpToDate() && de.route.IsUpToDate() && de.TeamInfos.Count > 0 && de.TeamInfos.Values.All(i => i.rank > 0));
+            Assert.Equal(4, told);
             return de;
         }
 

@@ -61,8 +61,8 @@ namespace Lordaria.Tests
 			return o.ToString();
 		}
 
-		/// <summary>Every screen printed, the first (the splash) included. Without a data folder
-		/// first, call Run(NewDataDir(), ...) rather than Run("wait 5", ...).</summary>
+		/// <summary>Every screen printed, the first (the splash) included, a step's as Step gives it.
+		/// Without a data folder first, call Run(NewDataDir(), ...) rather than Run("screen until ...", ...).</summary>
 		public static string[] Run(string dataDir, params string[] commands)
 		{
 			using var host = Start(dataDir);
@@ -71,6 +71,7 @@ namespace Lordaria.Tests
 			return output.Split("== SCREEN", StringSplitOptions.RemoveEmptyEntries);
 		}
 
+		/// <summary>Ends the host (killed when it does not end within 120 s).</summary>
 		public static void Quit(Process host)
 		{
 			host.StandardInput.WriteLine("quit");
