@@ -11,12 +11,10 @@ namespace Lordaria.Tests
 	/// <summary>The event screen's tabs, run by the host on the back end's sample event Lordaria Rally (event 7).</summary>
 	public class EventScreenTests
 	{
-		static readonly string[] open = { "screen until list lstEvents rows=2", "item lstEvents 0", "screen until icon=StartStop\nmarker \"1 Red Foxes\"" };
-
 		[Fact]
 		public void TeamsTabGroupsPublicTeamsUnderTheirCategoriesByRank()
 		{
-			string s = HostRun.Run(open.Append("tap teamsTab").ToArray())[4];
+			string s = HostRun.Run(HostRun.Rally.Append("tap teamsTab").ToArray())[4];
 			// Without a key the non-public teams (Night Owls, officials, marshals, groups) stay hidden
 			Assert.Contains("list teamlistView rows=6\n" +
 				"list teamlistView row 0: category=\"Cars\"\n" +
@@ -41,7 +39,7 @@ namespace Lordaria.Tests
 			// The rows change once the teams are loaded (cached) and first polled; the poll on resuming
 			// the event screen after the team details finds them (the timer's next one is 60 s away)
 			using var host = HostRun.Start(dir);
-			foreach (string c in open.Prepend(null).Append("tap teamsTab"))
+			foreach (string c in HostRun.Rally.Prepend(null).Append("tap teamsTab"))
 				HostRun.Step(host, c);
 			try
 			{
@@ -73,7 +71,7 @@ namespace Lordaria.Tests
 		[Fact]
 		public void MapShowsRouteFixPointsAndTeamsAndFollowsOrGoesToATeam()
 		{
-			string[] s = HostRun.Run(open.Concat(new[] { "tap teamsTab", "item teamlistView 1", "tap chTeamDetCenter", "back", "item teamlistView 2", "tap btnPointGoTeamDet" }).ToArray());
+			string[] s = HostRun.Run(HostRun.Rally.Concat(new[] { "tap teamsTab", "item teamlistView 1", "tap chTeamDetCenter", "back", "item teamlistView 2", "tap btnPointGoTeamDet" }).ToArray());
 			// One line a stage; start and finish, time stations; running teams with their category's pin
 			Assert.Contains("view map MapView visible\n", s[3]);
 			Assert.Contains("polyline 0 points=5\npolyline 1 points=6\npolyline 2 points=4\n" +

@@ -14,6 +14,13 @@ namespace Lordaria.Tests
 	/// </summary>
 	static class HostRun
 	{
+		/// <summary>Waits for the sample events' list.</summary>
+		public const string EventList = "screen until list lstEvents rows=2";
+		/// <summary>Waits for the event screen's map to show the route and the teams' positions.</summary>
+		public const string RallyShown = "screen until icon=StartStop\nmarker \"1 Red Foxes\"";
+		/// <summary>From the start to the Lordaria Rally's event screen, its data shown.</summary>
+		public static readonly string[] Rally = { EventList, "item lstEvents 0", RallyShown };
+
 		public static string NewDataDir()
 		{
 			return Directory.CreateTempSubdirectory("lordaria-test-").FullName;

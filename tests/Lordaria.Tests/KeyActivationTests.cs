@@ -25,7 +25,7 @@ namespace Lordaria.Tests
 		public void KeysOfTheWrongFormatOrUnknownToTheStorageAreRefused()
 		{
 			int lookups = PrivilegeLookups();
-			var s = HostRun.Run(HostRun.NewDataDir(), "screen until list lstEvents rows=2", "menu 0", "type Key T12345", "tap cbActived", "back", "type Key T123456789012", "tap cbActived");
+			var s = HostRun.Run(HostRun.NewDataDir(), HostRun.EventList, "menu 0", "type Key T12345", "tap cbActived", "back", "type Key T123456789012", "tap cbActived");
 			foreach (var screen in new[] { s[4], s[7] })
 			{
 				Assert.Contains("dialog \"Invalid Key\": This key is not valid", screen);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 namespace Lordaria.Tests
@@ -11,12 +12,12 @@ namespace Lordaria.Tests
 		{
 			string dir = HostRun.NewDataDir();
 			// Chosen on the options screen, applied when it is left; then the host starts again on the same data
-			string[] s = HostRun.Run(dir, "screen until list lstEvents rows=2", "menu 0", "tap imperial", "tap time_0", "tap map_hybrid", "back", "item lstEvents 0", "screen until icon=StartStop\nmarker \"1 Red Foxes\"", "tap stagesTab", "tap resultsTab", "item resultListView 0 until list tsResultList row 0:");
+			string[] s = HostRun.Run(dir, HostRun.EventList, "menu 0", "tap imperial", "tap time_0", "tap map_hybrid", "back", "item lstEvents 0", HostRun.RallyShown, "tap stagesTab", "tap resultsTab", "item resultListView 0 until list tsResultList row 0:");
 			Assert.StartsWith(" OptionsView \"Lordaria options\"", s[2]);
 			Assert.Contains("view group1 RadioGroup visible checked=metric\n", s[2]);
 			Assert.Contains("view group2 RadioGroup visible checked=radio_local\n", s[2]);
 			Assert.Contains("view mapgroup RadioGroup visible checked=map_satellite\n", s[2]);
-			string[] again = HostRun.Run(dir, "screen until list lstEvents rows=2", "item lstEvents 0", "screen until icon=StartStop\nmarker \"1 Red Foxes\"", "tap stagesTab", "tap resultsTab", "item resultListView 0 until list tsResultList row 0:", "back", "back", "menu 0");
+			string[] again = HostRun.Run(dir, HostRun.Rally.Concat(new[] { "tap stagesTab", "tap resultsTab", "item resultListView 0 until list tsResultList row 0:", "back", "back", "menu 0" }).ToArray());
 			// Event time is UTC + 2 h; the Rally starts today at 06:00 UTC
 			string start = DateTime.UtcNow.Date.AddHours(8).ToString();
 			// Each run's event screen: its map, its stages, its first station's results

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 namespace Lordaria.Tests
@@ -9,7 +10,7 @@ namespace Lordaria.Tests
 		[Fact]
 		public void SplashGivesWayToTheEventListWithBothSampleEvents()
 		{
-			string[] s = HostRun.Run(new[] { "screen until list lstEvents rows=2" });
+			string[] s = HostRun.Run(new[] { HostRun.EventList });
 			// Newest first; an empty description shows the country's name, empty links hide their icons
 			var today = DateTime.UtcNow.Date;
 			Assert.StartsWith(" SplashView", s[0]);
@@ -21,7 +22,7 @@ namespace Lordaria.Tests
 		[Fact]
 		public void LinkIconsAndLegalNoticesOpenTheirIntentsAndDialog()
 		{
-			string[] s = HostRun.Run(new[] { "screen until list lstEvents rows=2", "tap imgWWW", "tap imgEmail", "menu 1" });
+			string[] s = HostRun.Run(new[] { HostRun.EventList, "tap imgWWW", "tap imgEmail", "menu 1" });
 			Assert.Contains("intent android.intent.action.VIEW http://127.0.0.1/rally\n", s[2]);
 			Assert.Contains("intent android.intent.action.SENDTO mailto:office@lordaria.test ", s[3]);
 			Assert.Contains("dialog \"Legal Notices\": \n", s[4]);
@@ -30,7 +31,7 @@ namespace Lordaria.Tests
 		[Fact]
 		public void ChoosingAnEventShowsItsTeamsAndALimitedOneAsksForTheSelectionFirst()
 		{
-			string[] s = HostRun.Run(new[] { "screen until list lstEvents rows=2", "item lstEvents 0", "screen until icon=StartStop\nmarker \"1 Red Foxes\"", "tap teamsTab", "back", "item lstEvents 1", "screen until list lstActivities rows=4" });
+			string[] s = HostRun.Run(HostRun.Rally.Concat(new[] { "tap teamsTab", "back", "item lstEvents 1", "screen until list lstActivities rows=4" }).ToArray());
 			Assert.StartsWith(" EventSplash \"Lordaria Rally\"", s[2]);
 			Assert.StartsWith(" EventView \"Lordaria Rally\"", s[4]);
 			Assert.Contains("list teamlistView row 1: rank=\"1.\" flag number=\"1\" team=\"Red Foxes\" status=\"running\"\n", s[4]);

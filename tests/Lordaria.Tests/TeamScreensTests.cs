@@ -12,8 +12,6 @@ namespace Lordaria.Tests
 	/// <summary>The event screen's stages and results, team details and team selection, the host running the app on the sample events.</summary>
 	public class TeamScreensTests
 	{
-		static readonly string[] rally = { "screen until list lstEvents rows=2", "item lstEvents 0", "screen until icon=StartStop\nmarker \"1 Red Foxes\"" };
-
 		/// <summary>A time of the sample results (minutes from the event's start, today 06:00 UTC) as the app shows local time.</summary>
 		static string Local(int minutes)
 		{
@@ -23,7 +21,7 @@ namespace Lordaria.Tests
 		[Fact]
 		public void StagesTabShowsEachStagesDistanceAltitudesClimbAndDescent()
 		{
-			string s = HostRun.Run(rally.Append("tap stagesTab").ToArray())[4];
+			string s = HostRun.Run(HostRun.Rally.Append("tap stagesTab").ToArray())[4];
 			Assert.Contains("list stageListView rows=3\n" +
 				"list stageListView row 0: StageListItemTitle=\"Valley\" StageListItemDistance=\"3.9km\" StageListItemAltitude=\"838 ÷ 1010 m\" StageListItemClimb=\"172 m (4.4% avg)\" StageListItemDescend=\"0 m (0.0% avg)\"\n" +
 				"list stageListView row 1: StageListItemTitle=\"Ridge\" StageListItemDistance=\"4.8km\" StageListItemAltitude=\"1010 ÷ 1500 m\" StageListItemClimb=\"540 m (12.9% avg)\" StageListItemDescend=\"-50 m (-8.2% avg)\"\n" +
@@ -33,7 +31,7 @@ namespace Lordaria.Tests
 		[Fact]
 		public void ResultsTabListsTimeStationsTheirTeamsInTimeOrderAndATeamsResults()
 		{
-			string[] s = HostRun.Run(rally.Concat(new[] { "tap resultsTab", "item resultListView 2 until list tsResultList rows=2", "back", "tap teamsTab", "item teamlistView 1", "tap imgTeamDetResults" }).ToArray());
+			string[] s = HostRun.Run(HostRun.Rally.Concat(new[] { "tap resultsTab", "item resultListView 2 until list tsResultList rows=2", "back", "tap teamsTab", "item teamlistView 1", "tap imgTeamDetResults" }).ToArray());
 			Assert.Contains("list resultListView rows=4\nlist resultListView row 0: text1=\"Start\"\nlist resultListView row 1: text1=\"TS1\"\n" +
 				"list resultListView row 2: text1=\"TS2\"\nlist resultListView row 3: text1=\"Finish\"\n", s[4]);
 			// Blue Hawks' time at TS2 is tracked (Estimated): an ETA; times from the event's start
@@ -63,7 +61,7 @@ namespace Lordaria.Tests
 			string[] s;
 			try
 			{
-				s = HostRun.Run(dir, rally.Concat(new[] { "tap teamsTab", "item teamlistView 1", "tap imgTeamDetWWW", "tap imgTeamDetCall", "back", "item teamlistView 2",
+				s = HostRun.Run(dir, HostRun.Rally.Concat(new[] { "tap teamsTab", "item teamlistView 1", "tap imgTeamDetWWW", "tap imgTeamDetCall", "back", "item teamlistView 2",
 					"back", "back", "item lstEvents 1", "screen until list lstActivities rows=4", "item lstActivities 0", "tap okBtn until team=\"Red Foxes\"", "item teamlistView 1" }).ToArray());
 			}
 			finally
@@ -100,7 +98,7 @@ namespace Lordaria.Tests
 		public void TeamSelectionSearchesTogglesKeepsToTheLimitAndIsSavedForTheTeamList()
 		{
 			string dir = HostRun.NewDataDir();
-			string[] s = HostRun.Run(dir, "screen until list lstEvents rows=2", "item lstEvents 1", "screen until list lstActivities rows=4", "type search fox", "type search 11", "type search novak", "type search ",
+			string[] s = HostRun.Run(dir, HostRun.EventList, "item lstEvents 1", "screen until list lstActivities rows=4", "type search fox", "type search 11", "type search novak", "type search ",
 				"item lstActivities 0", "item lstActivities 2", "item lstActivities 3", "item lstActivities 1", "back", "item lstActivities 0", "tap selectionButton", "tap okBtn until list teamlistView rows=4");
 			// Search by name, start number and member
 			Assert.Contains("list lstActivities rows=1\nlist lstActivities row 0 [ ]: text1=\"1 Red Foxes\"\n", s[4]);
@@ -115,7 +113,7 @@ namespace Lordaria.Tests
 			Assert.Contains("view search EditText visible text=\"\" hint=\"all selected\"\nview selectionButton ImageButton visible\nview lstActivities ListView visible\n" +
 				"list lstActivities rows=2\nlist lstActivities row 0 [x]: text1=\"3 Green Wolves\"\nlist lstActivities row 1 [x]: text1=\"11 Alpine Goats\"\n", s[14]);
 			// Saved when the screen closes: the team list shows the selection, after a restart too, without asking again
-			string[] again = HostRun.Run(dir, "screen until list lstEvents rows=2", "item lstEvents 1", "screen until SCREEN EventView", "tap teamsTab until list teamlistView rows=4");
+			string[] again = HostRun.Run(dir, HostRun.EventList, "item lstEvents 1", "screen until SCREEN EventView", "tap teamsTab until list teamlistView rows=4");
 			foreach (string t in new[] { s[15], again[4] })
 			{
 				Assert.Contains("list teamlistView rows=4\nlist teamlistView row 0: category=\"Cars\"\n", t);
