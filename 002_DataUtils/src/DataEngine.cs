@@ -69,6 +69,12 @@ namespace DataUtils
         public void Stop()
         {
             StopEvetMonitoring();
+            // The event list stops asking too, when it has not loaded yet
+            if (eventListTimer != null)
+            {
+                eventListTimer.Dispose();
+                eventListTimer = null;
+            }
         }
 
 
@@ -421,6 +427,8 @@ namespace DataUtils
                 {
                     HandleTeamListReceived2(teams);
 
+                    // The same event chosen again while its first fetch ran: that fetch's timer goes
+                    StopEvetMonitoring();
                     timer = new Timer(PositionsUpdateThread, null, 0, updateInterval);
                 }
             });

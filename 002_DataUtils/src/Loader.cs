@@ -261,7 +261,9 @@ namespace DataUtils
             try
             {
                 BinaryReader br = new BinaryReader(stream);
-                obj.Deserialize(br);
+                // A stream that does not read whole gives no object, as a failure does
+                if (!obj.Deserialize(br))
+                    obj = default(T);
             }
             catch (Exception ex) { ConsoleProxy.WriteLine(ex.Message + "\n" + ex.StackTrace); return default(T); }
             return obj;
@@ -281,7 +283,9 @@ namespace DataUtils
                 stream.CopyTo(mstream);
                 mstream.Position = 0;
                 BinaryReader br = new BinaryReader(mstream);
-                obj.Deserialize(br);
+                // A stream that does not read whole gives no object, as a failure does
+                if (!obj.Deserialize(br))
+                    obj = default(T);
                 br.Dispose();
                 mstream.Dispose();
             }

@@ -93,7 +93,8 @@ namespace DataUtils
                 for (int i = 0; i < resultCount; i++)
                 {
                     TeamResult t = new TeamResult();
-                    t.Deserialize(br);
+                    if (!t.Deserialize(br))
+                        return false;
                     teamResultList.Add(t);
                 }
                 this.timestamp = IOHelper.ReadDateTime(br);

@@ -97,7 +97,8 @@ namespace DataUtils
                 for (int i = 0; i < sponsorCount; i++)
                 {
                     sponsor s = new sponsor();
-                    s.Deserialize(br);
+                    if (!s.Deserialize(br))
+                        return false;
                     sponsors.Add(s);
                 }
                 this.timestamp = IOHelper.ReadDateTime(br);

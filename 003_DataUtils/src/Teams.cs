@@ -178,7 +178,8 @@ namespace DataUtils
                 for (int i = 0; i < memberCount; i++)
                 {
                     Member m = new Member();
-                    m.Deserialize(br);
+                    if (!m.Deserialize(br))
+                        return false;
                     this.members.Add(m);
                 }
                 this.link = br.ReadString();
@@ -221,7 +222,7 @@ namespace DataUtils
             IOHelper.Write(br, this.timestamp);
         }
         /// <summary>
-        /// Returns false if reading the count or the timestamp throws. Clearing first makes a
+        /// Returns false if reading the count, a team or the timestamp fails. Clearing first makes a
         /// reused list hold only the stream's teams.
         /// </summary>
         public bool Deserialize(BinaryReader br)
@@ -233,7 +234,8 @@ namespace DataUtils
                 for (int i = 0; i < teamCount; i++)
                 {
                     TeamData t = new TeamData();
-                    t.Deserialize(br);
+                    if (!t.Deserialize(br))
+                        return false;
                     teams.Add(t);
                 }
                 this.timestamp = IOHelper.ReadDateTime(br);

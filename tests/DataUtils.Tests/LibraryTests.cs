@@ -32,6 +32,17 @@ namespace DataUtils.Tests
             Assert.Null(new RouteStatistics().AddStageStatisticsToRoute(file));
         }
 
+        [Fact]
+        public void StartFinishPointOpensAndClosesTheRoutesFixPoints()
+        {
+            var startFinish = new FixPoint { Type = FixPointType.StartFinish };
+            var route = new Route { fixPoints = { new FixPoint(), startFinish, new FixPoint() } };
+            var de = new DataEngine();
+            typeof(DataEngine).GetMethod("ReloadRoute", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(de, new object[] { route });
+
+            Assert.Equal(new[] { true, false, true, false, true }, de.route.Value.fixPoints.Select(f => f == startFinish));
+        }
+
         [Theory]
         [InlineData(typeof(Route), SerializationMode.CustomBin)]
         [InlineData(typeof(TeamList), SerializationMode.CustomBin)]
@@ -53,6 +64,11 @@ namespace DataUtils.Tests
             var loaded = Call("GetObjectFromStream", type, new GZipStream(zipped, CompressionMode.Decompress), mode);
 
             Assert.Equal(JsonConvert.SerializeObject(obj), JsonConvert.SerializeObject(loaded));
+            // Cut short, a file gives no object; a binary one read the desktop way neither
+            var half = saved.ToArray()[..(int)(saved.Length / 2)];
+            Assert.Null(Call("GetObjectFromStream", type, new MemoryStream(half), mode));
+            if (mode == SerializationMode.CustomBin)
+                Assert.Null(Call("GetObjectFromStream", type, new MemoryStream(half), SerializationMode.CustomBinDesktop));
         }
 
         static object Call(string method, Type type, params object[] args) => typeof(Loader).GetMethods()

@@ -26,6 +26,7 @@ namespace DataUtils.Tests
                 // Row 0, 1100 rows of team 1 and 100 of team 2: more than one page of 1000.
                 Add("PositionsV2", Enumerable.Range(0, 1201).Select(i => new TableEntity("1", i.ToString("D4"))
                     { ["TrackableObjectId"] = i == 0 ? 0 : i <= 1100 ? 1 : 2, ["ToPrevTeam"] = 1.5, ["TimeToPrevTeam"] = 90 }).ToArray());
+                Add("Positions", new TableEntity("1", "1") { ["TeamId"] = 1, ["ToPrevTeam"] = 1.5, ["TimeToPrevTeam"] = 90 });
                 // Types: 1 NoMovement, 2 SOS, 3 got lead, 5 late on track, 9 ranking, 10 teams reload, 11 route reload.
                 Add("NotificationsAndIncidents", new[] { (1, 3), (1, 2), (1, 1), (2, 9), (0, 10), (0, 5), (0, 11) }.Select((n, i) =>
                     new TableEntity(n.Item1.ToString(), i.ToString()) { ["TrackableObjectId"] = n.Item1, ["IncidentOrNotificationType"] = n.Item2 }).ToArray());
@@ -41,7 +42,7 @@ namespace DataUtils.Tests
 
             public void Dispose()
             {
-                foreach (var kind in new[] { "TeamData", "PositionsV2", "NotificationsAndIncidents" })
+                foreach (var kind in new[] { "TeamData", "PositionsV2", "Positions", "NotificationsAndIncidents" })
                     Setup.Tables.DeleteTable(Table(kind));
             }
         }
@@ -71,6 +72,7 @@ namespace DataUtils.Tests
             Assert.Equal(1101, p.Count);
             Assert.Equal(new[] { 0, 1 }, p.Select(x => (int)x.TeamId).Distinct().OrderBy(x => x));
             Assert.Equal(1.5, p.Last().ToPrevTeam);
+            Assert.Equal(1.5, provider.GetPositionsLegacy(evt.Id, Setup.Sas(evt.Table("Positions"))).Single().toPrevTeam);
         }
 
         [Fact]

@@ -152,13 +152,13 @@ namespace Lordaria
 		{
 			View view = convertView; // re-use an existing view, if one is available
             try{
+				if (view == null) { // otherwise create a new one
+					view = context.LayoutInflater.Inflate(Resource.Layout.StageListItem, null);
+				}
+
 				Stage stage = null;
 				lock(AppDelegate.DE.route) { 
 					stage = AppDelegate.DE.route.Value.stages[position];
-				}
-				
-				if (view == null) { // otherwise create a new one
-					view = context.LayoutInflater.Inflate(Resource.Layout.StageListItem, null);
 				}
 				
 				view.FindViewById<TextView>(Resource.Id.StageListItemTitle).Text = stage.name;
@@ -171,7 +171,7 @@ namespace Lordaria
 				
 			} catch(Exception e) {
 				Console.WriteLine(e.Message+"\n"+e.StackTrace);
-				// If the catch runs while view is still null, these lines throw.
+				// The row exists here: it is made before the stage lookup.
 				view.FindViewById<TextView>(Resource.Id.StageListItemTitle).Text="";
 				view.FindViewById<TextView>(Resource.Id.StageListItemDistance).Text="";
 				view.FindViewById<TextView>(Resource.Id.StageListItemAltitude).Text="";

@@ -100,7 +100,8 @@ namespace Lordaria
             }
             base.Dispose();
         }
-        public new IntPtr Handle { get { return IntPtr.Zero; } }
+        // The Java peer's own handle, which the location manager is handed as the listener
+        public new IntPtr Handle { get { return base.Handle; } }
 
     }
 }

@@ -328,7 +328,9 @@ namespace Lordaria
 			{
 				routeLoaded = false;
 				Console.WriteLine ("SELECTED " + name);
-				TeamsByCategoriesFlat.Clear ();
+				lock(DE.teams) {
+					TeamsByCategoriesFlat.Clear ();
+				}
 				stageLines.Clear ();
 
 				eventName = name;

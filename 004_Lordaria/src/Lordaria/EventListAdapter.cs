@@ -87,22 +87,24 @@ namespace Lordaria
                 }
 				view.FindViewById<TextView>(Lordaria.Resource.Id.tvDescription).Text = decsription;
 				view.FindViewById<TextView>(Lordaria.Resource.Id.tvDate).Text = DataFormatter.getStartDate(ev.startDate);
-				// Only an empty string hides a link icon; a null link leaves it visible.
-				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgWWW).Visibility = ev.linkWWW == ""? ViewStates.Gone : ViewStates.Visible;
-				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgEmail).Visibility = ev.linkEMail == ""? ViewStates.Gone : ViewStates.Visible;
-				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgFacebook).Visibility = ev.linkFacebook == ""? ViewStates.Gone : ViewStates.Visible;
-				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgTwitter).Visibility = ev.linkTwitter == ""? ViewStates.Gone : ViewStates.Visible;
+				// A null or empty link hides its icon.
+				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgWWW).Visibility = string.IsNullOrEmpty(ev.linkWWW)? ViewStates.Gone : ViewStates.Visible;
+				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgEmail).Visibility = string.IsNullOrEmpty(ev.linkEMail)? ViewStates.Gone : ViewStates.Visible;
+				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgFacebook).Visibility = string.IsNullOrEmpty(ev.linkFacebook)? ViewStates.Gone : ViewStates.Visible;
+				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgTwitter).Visibility = string.IsNullOrEmpty(ev.linkTwitter)? ViewStates.Gone : ViewStates.Visible;
 				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgWWW).Tag = (Java.Lang.Object)ev.linkWWW;
 				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgEmail).Tag = (Java.Lang.Object)ev.linkEMail;
 				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgFacebook).Tag = (Java.Lang.Object)ev.linkFacebook;
-				// A null Twitter link is stored back on the event as an empty string, so it
-				// becomes hidden on the next bind.
+				// A null Twitter link is stored back on the event as an empty string, so its
+				// tag holds a string.
 				ev.linkTwitter = ev.linkTwitter == null ? "" : ev.linkTwitter;
 				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgTwitter).Tag = (Java.Lang.Object)ev.linkTwitter;
 
 				ImageView eventLogo = view.FindViewById<ImageView>(Lordaria.Resource.Id.imgLogo);
 				// The logo URL is also the cache key in eventsResources.
 				string logoFileName = string.Format("{0}/{1}/Resources/logo.png", AppDelegate.RootUrl, ev.folderName);
+				// The row's logo view is tagged with the logo it shows now, for the download below
+				eventLogo.Tag = (Java.Lang.Object)logoFileName;
 				System.Console.WriteLine("downloading {0}", logoFileName);
 				if (AppDelegate.eventsResources.ContainsKey(logoFileName))
 				{
@@ -116,6 +118,7 @@ namespace Lordaria
 					WebClient webClient1 = new WebClient();
 				    webClient1.DownloadDataCompleted += (object sender, DownloadDataCompletedEventArgs a) =>
 				    {
+						webClient1.Dispose();
 						Bitmap logo = null;
 				        try
 				        {
@@ -136,10 +139,12 @@ namespace Lordaria
                                 AppDelegate.eventsResources.Add(logoFileName, logo);
                             }
                             // The completion callback may run off the UI thread, and the captured
-                            // ImageView may by then be reused for a different event.
+                            // ImageView may by then be reused for a different event: it then keeps
+                            // that event's logo.
                             context.RunOnUiThread(() =>
                             {
-                                eventLogo.SetImageBitmap(logo);
+                                if (eventLogo.Tag.ToString() == logoFileName)
+                                    eventLogo.SetImageBitmap(logo);
                             });
                         }
 				    };

@@ -163,6 +163,8 @@ namespace Lordaria
 				var adapter = listView.Adapter as BaseAdapter;
 				adapter.NotifyDataSetChanged();
 				this.Title = "Select Teams";
+				// Rows that came with the data get their check marks
+				updateSelection ();
 			});
 		}
 

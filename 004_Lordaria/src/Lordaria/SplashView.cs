@@ -21,6 +21,8 @@ namespace Lordaria
 			base.OnCreate (bundle);
 
 			SetContentView (Resource.Layout.SplashView);
+			// Set before Init, whose first update may come at once
+			startTime = DateTime.UtcNow;
 
 			try {
 				// Initialize first: the configuration file is read through the file proxy it assigns.
@@ -40,12 +42,11 @@ namespace Lordaria
 				AppDelegate.analytics.initialize (30, this);
 			} catch (Exception e) {
 				System.Console.WriteLine (e.Message + "\n" + e.StackTrace);
-				// On a startup failure the splash closes; the log line below still reads
-				// AppDelegate.DE.
+				// On a startup failure the splash closes; AppDelegate.DE may not exist.
 				Finish ();
+				return;
 			}
 			System.Console.WriteLine ("data location set = {0}", AppDelegate.DE.cacheLocation);
-			startTime = DateTime.UtcNow;
 		}
 
 		void HandleOnDataUpdated ()

@@ -126,6 +126,20 @@ namespace Lordaria
             RunOnUiThread(Update);
         }
 
+        void HandleFollowTeam(object sender, CompoundButton.CheckedChangeEventArgs e)
+        {
+            if (e.IsChecked)
+            {
+                AppDelegate.followedTeam = AppDelegate.currentTeam;
+                AppDelegate.FollowMode = AppDelegate.FOLLOW_TEAM;
+            }
+            else
+            {
+                // Zero is the "no followed team" value; FollowMode is left as it was.
+                AppDelegate.followedTeam = 0;
+            }
+        }
+
         void Update()
         {
             TeamInfo teamInfo = null;
@@ -164,22 +178,11 @@ namespace Lordaria
                     FindViewById<ImageView>(Resource.Id.imgTeamDetCountry).Visibility = ViewStates.Invisible;
                 }
                 var followTeam = FindViewById<CheckBox>(Resource.Id.chTeamDetCenter);
+                // Update runs on every data event, so its handler is detached while Checked is set
+                // and attached once again.
+                followTeam.CheckedChange -= HandleFollowTeam;
                 followTeam.Checked = AppDelegate.currentTeam == AppDelegate.followedTeam;
-                // Update runs on every data event, so each run adds another CheckedChange handler;
-                // setting Checked above can also fire the handlers already attached.
-                followTeam.CheckedChange += delegate(object sender, CompoundButton.CheckedChangeEventArgs e)
-                {
-                    if (e.IsChecked)
-                    {
-                        AppDelegate.followedTeam = AppDelegate.currentTeam;
-                        AppDelegate.FollowMode = AppDelegate.FOLLOW_TEAM;
-                    }
-                    else
-                    {
-                        // Zero is the "no followed team" value; FollowMode is left as it was.
-                        AppDelegate.followedTeam = 0;
-                    }
-                };
+                followTeam.CheckedChange += HandleFollowTeam;
                 string membersStr = "";
                 string age;
                 // At most eight members are listed; any beyond the eighth are dropped.
