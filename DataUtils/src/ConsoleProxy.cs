@@ -3,7 +3,7 @@ namespace DataUtils
     /// <summary>
     /// Default console. Every call is discarded.
     /// </summary>
-    public class DumpConsoleImplementation : IConsole
+    public class DummyConsoleImplementation : IConsole
     {
         public void WriteLine() { }
         public void WriteLine(bool value) { }
@@ -35,7 +35,7 @@ namespace DataUtils
         /// Every static call below goes through whatever console is assigned here. Until it is
         /// replaced, output is discarded.
         /// </summary>
-        public static IConsole consoleImpl = new DumpConsoleImplementation();
+        public static IConsole consoleImpl = new DummyConsoleImplementation();
 
         public static void WriteLine(object value)
         {

@@ -68,7 +68,7 @@ namespace DataUtils
 
         public void Stop()
         {
-            StopEvetMonitoring();
+            StopEventMonitoring();
             // The event list stops asking too, when it has not loaded yet
             if (eventListTimer != null)
             {
@@ -281,7 +281,7 @@ namespace DataUtils
                     {
                         // Monitoring is stopped before Clear() so that no timer tick works on
                         // half-cleared data.
-                        StopEvetMonitoring();
+                        StopEventMonitoring();
                         Clear();
                         currentEvent = e;
                         // A limit of zero or less becomes -1, which means no limit.
@@ -293,7 +293,7 @@ namespace DataUtils
                         // cache timestamps and selectedTeams come from it.
                         LoadEventConfiguration();
                         LoadProfiles();
-                        StartEvetMonitoring();
+                        StartEventMonitoring();
 
                         return true;
                     }
@@ -316,7 +316,7 @@ namespace DataUtils
                 {
                     if (e.name == eventName)
                     {
-                        StopEvetMonitoring();
+                        StopEventMonitoring();
                         Clear();
                         currentEvent = e;
                         MAX_SELECTION = e.maxSelectedTeams <= 0 ? -1 : e.maxSelectedTeams;
@@ -327,7 +327,7 @@ namespace DataUtils
                         // The rights are set before monitoring starts, so the first team list is
                         // already filtered with them.
                         supportedAdditionalCategories = rights;
-                        StartEvetMonitoring();
+                        StartEventMonitoring();
 
                         return true;
                     }
@@ -388,7 +388,7 @@ namespace DataUtils
                 OnDataCleared();
         }
 
-        private void StopEvetMonitoring()
+        private void StopEventMonitoring()
         {
             if (timer != null)
             {
@@ -401,7 +401,7 @@ namespace DataUtils
         {
             isPaused = false;
             // An immediate refresh runs only when monitoring is active, meaning after
-            // StartEvetMonitoring's team fetch has set up the timer.
+            // StartEventMonitoring's team fetch has set up the timer.
             if (timer != null)
                 PositionsUpdateThread(null);
         }
@@ -411,9 +411,9 @@ namespace DataUtils
             isPaused = true;
         }
 
-        private void StartEvetMonitoring()
+        private void StartEventMonitoring()
         {
-            StopEvetMonitoring();
+            StopEventMonitoring();
             Task.Factory.StartNew(() =>
             {
                 // The team list is fetched on a background task. The positions timer starts only
@@ -428,7 +428,7 @@ namespace DataUtils
                     HandleTeamListReceived2(teams);
 
                     // The same event chosen again while its first fetch ran: that fetch's timer goes
-                    StopEvetMonitoring();
+                    StopEventMonitoring();
                     timer = new Timer(PositionsUpdateThread, null, 0, updateInterval);
                 }
             });
@@ -809,7 +809,7 @@ namespace DataUtils
             if (teams.Value != null && teams.Value.teams.Count > 0) // if team list is not loaded yet, do nothing, it will be refresed after loading
                 ReloadTeamList(teams.Value);
 
-            RefresfPositions();
+            RefreshPositions();
         }
 
         public bool AreAllSelected()
@@ -826,7 +826,7 @@ namespace DataUtils
             return allTeams.Any(t => selectedTeams.Contains(t.teamId));
         }
 
-        public bool shouldForceManulSelection()
+        public bool shouldForceManualSelection()
         {
             return MAX_SELECTION > 0 && !IsAnySelected();
         }
@@ -836,7 +836,7 @@ namespace DataUtils
             return MAX_SELECTION == -1 && AreAllSelected();
         }
 
-        public void RefresfPositions()
+        public void RefreshPositions()
         {
             PositionsUpdateThread(null);
         }

@@ -9,7 +9,7 @@ namespace DataUtils
     /// Always joins with a backslash and does not check for an existing separator, so "a\\" and "b"
     /// give "a\\\\b".
     /// </summary>
-    public class DumpPathImplementation : IPath
+    public class DummyPathImplementation : IPath
     {
         public string Combine(string s1, string s2)
         {
@@ -23,7 +23,7 @@ namespace DataUtils
         /// This is a static, replaceable implementation; assigning a new one changes every later
         /// Combine call across the process.
         /// </summary>
-        public static IPath pathImpl = new DumpPathImplementation();
+        public static IPath pathImpl = new DummyPathImplementation();
 
         public static string Combine(string s1, string s2)
         {

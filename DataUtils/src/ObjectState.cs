@@ -7,7 +7,7 @@ namespace DataUtils
 
         public event ObjectUpdateNotify OnDataBeginUpdated;
         public event ObjectUpdateNotify OnDataUpdated;
-        public event ObjectInvalidateNotify OnNewDataAvaliable;
+        public event ObjectInvalidateNotify OnNewDataAvailable;
 
         public ObjectState()
         {
@@ -57,9 +57,9 @@ namespace DataUtils
             {
                 // Loaded keeps the old value readable while marking it stale.
                 State = ObjectStateEnum.Loaded;
-                if (OnNewDataAvaliable != null)
+                if (OnNewDataAvailable != null)
                 {
-                    OnNewDataAvaliable();
+                    OnNewDataAvailable();
                     return false;
                 }
             }
@@ -69,7 +69,7 @@ namespace DataUtils
         /// <summary>
         /// Unlike IsLoaded, this ignores whether Value is null.
         /// </summary>
-        public bool IsAvaliable()
+        public bool IsAvailable()
         {
             return (State == ObjectStateEnum.Avaliable 
                 || State == ObjectStateEnum.Loaded 

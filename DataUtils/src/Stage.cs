@@ -54,7 +54,7 @@ namespace DataUtils
             set { statistics = value; }
         }
         [XmlIgnore, JsonIgnore]
-        public bool IsProductive_
+        public bool IsProductive
         {
             get { return isProductive; }
             set { isProductive = value; }

@@ -11,11 +11,11 @@ namespace DataUtils
         /// </summary>
         public static Units METRIC = new Units
         {
-            distanceMulpipler = 1.0,
+            distanceMultiplier = 1.0,
             distanceName = "km",
-            altitudeMulpipler = 1.0,
+            altitudeMultiplier = 1.0,
             altitudeName = "m",
-            speedMulpipler = 1.0,
+            speedMultiplier = 1.0,
             speedName = "km/h",
             name = UnitsEnum.Metric
         };
@@ -25,22 +25,22 @@ namespace DataUtils
         /// </summary>
         public static Units IMPERIAL = new Units
         {
-            distanceMulpipler = 0.621371192,
+            distanceMultiplier = 0.621371192,
             distanceName = "mi",
-            altitudeMulpipler = 3.2808399,
+            altitudeMultiplier = 3.2808399,
             altitudeName = "feet",
-            speedMulpipler = 0.621371192,
+            speedMultiplier = 0.621371192,
             speedName = "mph",
             name = UnitsEnum.Imperial
         };
 
-        public double distanceMulpipler;
+        public double distanceMultiplier;
         public string distanceName;
 
-        public double altitudeMulpipler;
+        public double altitudeMultiplier;
         public string altitudeName;
 
-        public double speedMulpipler;
+        public double speedMultiplier;
         public string speedName;
 
         public TimeKind presentedTime;
@@ -59,13 +59,13 @@ namespace DataUtils
             {
                 case UnitsEnum.Metric:
                     {
-                        distanceMulpipler = 1.0;
+                        distanceMultiplier = 1.0;
                         distanceName = "km";
 
-                        altitudeMulpipler = 1.0;
+                        altitudeMultiplier = 1.0;
                         altitudeName = "m";
 
-                        speedMulpipler = 1.0;
+                        speedMultiplier = 1.0;
                         speedName = "km/h";
 
                         name = UnitsEnum.Metric;
@@ -73,13 +73,13 @@ namespace DataUtils
                     }
                 case UnitsEnum.Imperial:
                     {
-                        distanceMulpipler = 0.621371192;
+                        distanceMultiplier = 0.621371192;
                         distanceName = "mi";
 
-                        altitudeMulpipler = 3.2808399;
+                        altitudeMultiplier = 3.2808399;
                         altitudeName = "feet";
 
-                        speedMulpipler = 0.621371192;
+                        speedMultiplier = 0.621371192;
                         speedName = "mph";
 
                         name = UnitsEnum.Imperial;

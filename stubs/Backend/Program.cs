@@ -153,7 +153,7 @@ static class Backend
 	}
 
 	// Tracker reports: +RESP:{ReportName},{DeviceId},{GPSAccuracy},{speed},{GPSAzimuth},{altitude},
-	// {longitude},{latitude},{GPSTime},{MCC},{MNC},{LAC},{CellID},{BateryStatus},{SentTime},{SequenceNumber}$
+	// {longitude},{latitude},{GPSTime},{MCC},{MNC},{LAC},{CellID},{BatteryStatus},{SentTime},{SequenceNumber}$
 	static void Receive(TcpListener tracker)
 	{
 		while (true)

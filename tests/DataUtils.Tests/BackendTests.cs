@@ -113,7 +113,7 @@ namespace DataUtils.Tests
             {
                 notifications.UpsertEntity(new TableEntity("0", "9000") { ["TrackableObjectId"] = 0, ["IncidentOrNotificationType"] = 10, ["TimeStamp"] = DateTime.UtcNow });
                 positions.UpsertEntity(new TableEntity("1", "0") { ["LastNotificationOrIncidentsTimeStamp"] = DateTime.UtcNow });
-                de.RefresfPositions();
+                de.RefreshPositions();
                 Setup.Until(() => reloads > 0);
             }
             finally

@@ -21,7 +21,7 @@ namespace AzureTableRestAccess.Requests
     /// <summary>
     /// Response status for web service request
     /// </summary>
-    public enum OperationtResult
+    public enum OperationResult
     {
         /// <summary>
         /// ResourceDoesNotExist is kept apart from Failed so callers can treat a missing entity as

@@ -22,7 +22,7 @@ namespace DataUtils.ViewModels
         {
             // A value of exactly 0 is shown as empty, which hides a true zero gap.
             if (update != null && update.toPrevTeam != 0)
-                return string.Format("{0:0}{1}", update.toPrevTeam*UnitsSetting.distanceMulpipler, UnitsSetting.distanceName);
+                return string.Format("{0:0}{1}", update.toPrevTeam*UnitsSetting.distanceMultiplier, UnitsSetting.distanceName);
 
             return "";
         }
@@ -30,7 +30,7 @@ namespace DataUtils.ViewModels
         public static string GetToNextTeamText(TeamUpdate update)
         {
             if (update != null && update.toNextTeam != 0)
-                return string.Format("{0:0}{1}", update.toNextTeam*UnitsSetting.distanceMulpipler, UnitsSetting.distanceName);
+                return string.Format("{0:0}{1}", update.toNextTeam*UnitsSetting.distanceMultiplier, UnitsSetting.distanceName);
 
             return "";
         }
@@ -39,7 +39,7 @@ namespace DataUtils.ViewModels
         {
             // A negative distance is treated as unknown and shown as "-".
             if (distance >= 0)
-                return string.Format("{0:0.0} {1}", distance*UnitsSetting.distanceMulpipler, UnitsSetting.distanceName);
+                return string.Format("{0:0.0} {1}", distance*UnitsSetting.distanceMultiplier, UnitsSetting.distanceName);
 
             return "-";
         }
@@ -47,7 +47,7 @@ namespace DataUtils.ViewModels
         public static string GetDistanceShort(double distance)
         {
             if (distance >= 0)
-                return string.Format("{0:0} {1}", distance*UnitsSetting.distanceMulpipler, UnitsSetting.distanceName);
+                return string.Format("{0:0} {1}", distance*UnitsSetting.distanceMultiplier, UnitsSetting.distanceName);
 
             return "-";
         }
@@ -55,7 +55,7 @@ namespace DataUtils.ViewModels
         public static string GetDistanceLong(double distance)
         {
             if (distance >= 0)
-                return string.Format("{0:0.00} {1}", distance*UnitsSetting.distanceMulpipler, UnitsSetting.distanceName);
+                return string.Format("{0:0.00} {1}", distance*UnitsSetting.distanceMultiplier, UnitsSetting.distanceName);
 
             return "-";
         }
@@ -63,14 +63,14 @@ namespace DataUtils.ViewModels
         public static string GetSpeed(double speed)
         {
             if (speed >= 0)
-                return string.Format("{0:0.0} {1}", speed * UnitsSetting.speedMulpipler, UnitsSetting.speedName);
+                return string.Format("{0:0.0} {1}", speed * UnitsSetting.speedMultiplier, UnitsSetting.speedName);
 
             return "-";
         }
 
         public static string GetAltitude(double altitude)
         {
-            return string.Format("{0:0} {1}", altitude*UnitsSetting.altitudeMulpipler, UnitsSetting.altitudeName);
+            return string.Format("{0:0} {1}", altitude*UnitsSetting.altitudeMultiplier, UnitsSetting.altitudeName);
         }
 
         public static string getStartDate(DateTime startDate)
@@ -88,7 +88,7 @@ namespace DataUtils.ViewModels
             return string.Format("{0}, {1}", eventStart.ToString("m"), eventStart.Year);
         }
 
-        public static string GetBaterryStatus(double batteryStatus)
+        public static string GetBatteryStatus(double batteryStatus)
         {
             // -1 means no reading; other values are shown unrounded, as a percentage.
             if (batteryStatus != -1)
@@ -220,13 +220,13 @@ namespace DataUtils.ViewModels
         public static string GetAltitudeStatistics(Statistics statistics)
         {
             // The min to max range uses the "÷" sign, for example "120 ÷ 870 m".
-            return string.Format("{0:0} ÷ {1:0} {2}", statistics.minAlt * UnitsSetting.altitudeMulpipler, statistics.maxAlt * UnitsSetting.altitudeMulpipler, UnitsSetting.altitudeName);
+            return string.Format("{0:0} ÷ {1:0} {2}", statistics.minAlt * UnitsSetting.altitudeMultiplier, statistics.maxAlt * UnitsSetting.altitudeMultiplier, UnitsSetting.altitudeName);
         }
 
         public static string GetElevationStatistics(Statistics statistics)
         {
             return string.Format("{0:0} {1} ({2:0.0}% avg)",
-                statistics.summaryElevation * UnitsSetting.altitudeMulpipler,
+                statistics.summaryElevation * UnitsSetting.altitudeMultiplier,
                 UnitsSetting.altitudeName,
                 statistics.summaryElevationPercentage);
         }
@@ -234,7 +234,7 @@ namespace DataUtils.ViewModels
         public static string GetDepressionStatistics(Statistics statistics)
         {
             return string.Format("{0:0} {1} ({2:0.0}% avg)",
-                statistics.summaryDepression * UnitsSetting.altitudeMulpipler,
+                statistics.summaryDepression * UnitsSetting.altitudeMultiplier,
                 UnitsSetting.altitudeName,
                 statistics.summaryDepressionPercentage);
         }

@@ -164,10 +164,10 @@ namespace Lordaria
 				view.FindViewById<TextView>(Resource.Id.StageListItemTitle).Text = stage.name;
 				// Values are stored in metric units and converted using the multipliers of the
 				// current Units setting.
-				view.FindViewById<TextView>(Resource.Id.StageListItemDistance).Text = String.Format("{0:0.0}{1}", stage.Statistics.distance*AppDelegate.units.distanceMulpipler, AppDelegate.units.distanceName);
-				view.FindViewById<TextView>(Resource.Id.StageListItemAltitude).Text=String.Format("{0:0} ÷ {1:0} {2}", stage.Statistics.minAlt*AppDelegate.units.altitudeMulpipler, stage.Statistics.maxAlt*AppDelegate.units.altitudeMulpipler, AppDelegate.units.altitudeName);
-				view.FindViewById<TextView>(Resource.Id.StageListItemClimb).Text=String.Format("{0:0} {1} ({2:0.0}% avg)", stage.Statistics.summaryElevation*AppDelegate.units.altitudeMulpipler, AppDelegate.units.altitudeName, stage.Statistics.summaryElevationPercentage);
-				view.FindViewById<TextView>(Resource.Id.StageListItemDescend).Text=String.Format("{0:0} {1} ({2:0.0}% avg)", stage.Statistics.summaryDepression*AppDelegate.units.altitudeMulpipler, AppDelegate.units.altitudeName, stage.Statistics.summaryDepressionPercentage);
+				view.FindViewById<TextView>(Resource.Id.StageListItemDistance).Text = String.Format("{0:0.0}{1}", stage.Statistics.distance*AppDelegate.units.distanceMultiplier, AppDelegate.units.distanceName);
+				view.FindViewById<TextView>(Resource.Id.StageListItemAltitude).Text=String.Format("{0:0} ÷ {1:0} {2}", stage.Statistics.minAlt*AppDelegate.units.altitudeMultiplier, stage.Statistics.maxAlt*AppDelegate.units.altitudeMultiplier, AppDelegate.units.altitudeName);
+				view.FindViewById<TextView>(Resource.Id.StageListItemClimb).Text=String.Format("{0:0} {1} ({2:0.0}% avg)", stage.Statistics.summaryElevation*AppDelegate.units.altitudeMultiplier, AppDelegate.units.altitudeName, stage.Statistics.summaryElevationPercentage);
+				view.FindViewById<TextView>(Resource.Id.StageListItemDescend).Text=String.Format("{0:0} {1} ({2:0.0}% avg)", stage.Statistics.summaryDepression*AppDelegate.units.altitudeMultiplier, AppDelegate.units.altitudeName, stage.Statistics.summaryDepressionPercentage);
 				
 			} catch(Exception e) {
 				Console.WriteLine(e.Message+"\n"+e.StackTrace);

@@ -22,7 +22,7 @@ namespace Lordaria
         /// <summary>
         /// Battery is always reported as 50 and writes are ignored.
         /// </summary>
-        public short BateryStatus { get { return 50; } set { } }
+        public short BatteryStatus { get { return 50; } set { } }
         public string MCC { get { return mcc; } set { mcc = value; } }
         public string MNC { get { return mnc; } set { mnc = value; } }
         public string LAC { get { return lac; } set { lac = value; } }

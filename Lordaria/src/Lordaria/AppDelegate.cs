@@ -252,7 +252,7 @@ namespace Lordaria
 				// category grouping used by the team list.
 				DE.teams.OnDataUpdated+= HandleTeamDataUpdated;
 				DE.positions.OnDataUpdated+= HandleTeamDataUpdated;
-				DE.route.OnDataUpdated+= HandleRouteUptate;
+				DE.route.OnDataUpdated+= HandleRouteUpdate;
 				
 				
 				// Runs last, since it reads DE and needs the engine to exist. It does nothing
@@ -338,7 +338,7 @@ namespace Lordaria
 			}
 		}
 		
-		static void HandleRouteUptate ()
+		static void HandleRouteUpdate ()
 		{
 			Console.WriteLine("{0} AppDelegate: Handling route...",System.Threading.Thread.CurrentThread.ManagedThreadId);
 		}

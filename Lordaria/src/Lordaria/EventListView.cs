@@ -35,7 +35,7 @@ namespace Lordaria
             // While Advertised is set, showing the list goes straight on to EventView; the flag is
             // cleared only when an event is picked.
             if (AppDelegate.Advertised){
-                AppDelegate.forceManualSelection = AppDelegate.DE.shouldForceManulSelection();
+                AppDelegate.forceManualSelection = AppDelegate.DE.shouldForceManualSelection();
                 StartActivity(new Android.Content.Intent(Android.App.Application.Context, typeof(EventView)));
                 return;
             }
@@ -57,7 +57,7 @@ namespace Lordaria
 				AppDelegate.DE.events.Value.events[e.Position].name,
 			                         AppDelegate.DE.MAX_SELECTION==-1? "AUTO (no limit)" : "MANUAL (limited to " + AppDelegate.DE.MAX_SELECTION + ")",
 			                         AppDelegate.DE.eventConfiguration.isSelectedTeamsDefault && AppDelegate.DE.MAX_SELECTION==-1,
-			                         AppDelegate.DE.shouldForceManulSelection());
+			                         AppDelegate.DE.shouldForceManualSelection());
             AppDelegate.lastTab = 0;
             AppDelegate.Advertised = false;
 			StartActivity (typeof(EventSplash));

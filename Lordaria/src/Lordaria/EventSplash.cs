@@ -28,7 +28,7 @@ namespace Lordaria
 		{
 			AppDelegate.DE.teams.OnDataUpdated -= HandleOnDataUpdated;
 			RunOnUiThread (() => {
-				AppDelegate.forceManualSelection = AppDelegate.DE.shouldForceManulSelection ();
+				AppDelegate.forceManualSelection = AppDelegate.DE.shouldForceManualSelection ();
 				StartActivity (typeof(EventView));
 				Finish ();
 			});

@@ -155,15 +155,15 @@ namespace Lordaria
                 FindViewById<TextView>(Resource.Id.txtTeamDetRank).Text = (teamInfo.rank == 0) ? "-" : teamInfo.rank.ToString();
                 // A zero gap means there is no team ahead, so the field is left blank rather than
                 // showing "+0".
-                FindViewById<TextView>(Resource.Id.txtTeamDetPrevDistance).Text = (teamInfo.update.toPrevTeam == 0) ? "" : string.Format("+{0:0}{1}", teamInfo.update.toPrevTeam*AppDelegate.units.distanceMulpipler, AppDelegate.units.distanceName);
-                FindViewById<TextView>(Resource.Id.txtTeamDetNextDistance).Text = (teamInfo.update.toNextTeam == 0) ? "" : string.Format("-{0:0}{1}", teamInfo.update.toNextTeam * AppDelegate.units.distanceMulpipler, AppDelegate.units.distanceName);
+                FindViewById<TextView>(Resource.Id.txtTeamDetPrevDistance).Text = (teamInfo.update.toPrevTeam == 0) ? "" : string.Format("+{0:0}{1}", teamInfo.update.toPrevTeam*AppDelegate.units.distanceMultiplier, AppDelegate.units.distanceName);
+                FindViewById<TextView>(Resource.Id.txtTeamDetNextDistance).Text = (teamInfo.update.toNextTeam == 0) ? "" : string.Format("-{0:0}{1}", teamInfo.update.toNextTeam * AppDelegate.units.distanceMultiplier, AppDelegate.units.distanceName);
                 // -1 is the "no value" marker for distances, speed, altitude and battery, shown as
                 // "-".
-                FindViewById<TextView>(Resource.Id.txtTeamDetDistanceGone).Text = (teamInfo.update.distance == -1) ? "-" : string.Format("{0:0.0} {1}", teamInfo.update.distance * AppDelegate.units.distanceMulpipler, AppDelegate.units.distanceName);
-                FindViewById<TextView>(Resource.Id.txtTeamDetDistanceLeft).Text = (teamInfo.update.distanceLeft == -1) ? "-" : string.Format("{0:0.0} {1}", teamInfo.update.distanceLeft * AppDelegate.units.distanceMulpipler, AppDelegate.units.distanceName);
-                FindViewById<TextView>(Resource.Id.txtTeamDetToNextTC).Text = (teamInfo.update.distanceToNextTS == -1) ? "-" : string.Format("{0:0.0} {1}", teamInfo.update.distanceToNextTS * AppDelegate.units.distanceMulpipler, AppDelegate.units.distanceName);
-                FindViewById<TextView>(Resource.Id.txtTeamDetSpeed).Text = (teamInfo.update.speed == -1) ? "-" : string.Format("{0:0.0} {1}", teamInfo.update.speed * AppDelegate.units.speedMulpipler, AppDelegate.units.speedName);
-                FindViewById<TextView>(Resource.Id.txtTeamDetAltitude).Text = (teamInfo.update.PositionOnRoute.alt == -1) ? "-" : string.Format("{0:0} {1}", teamInfo.update.PositionOnRoute.alt * AppDelegate.units.altitudeMulpipler, AppDelegate.units.altitudeName);
+                FindViewById<TextView>(Resource.Id.txtTeamDetDistanceGone).Text = (teamInfo.update.distance == -1) ? "-" : string.Format("{0:0.0} {1}", teamInfo.update.distance * AppDelegate.units.distanceMultiplier, AppDelegate.units.distanceName);
+                FindViewById<TextView>(Resource.Id.txtTeamDetDistanceLeft).Text = (teamInfo.update.distanceLeft == -1) ? "-" : string.Format("{0:0.0} {1}", teamInfo.update.distanceLeft * AppDelegate.units.distanceMultiplier, AppDelegate.units.distanceName);
+                FindViewById<TextView>(Resource.Id.txtTeamDetToNextTC).Text = (teamInfo.update.distanceToNextTS == -1) ? "-" : string.Format("{0:0.0} {1}", teamInfo.update.distanceToNextTS * AppDelegate.units.distanceMultiplier, AppDelegate.units.distanceName);
+                FindViewById<TextView>(Resource.Id.txtTeamDetSpeed).Text = (teamInfo.update.speed == -1) ? "-" : string.Format("{0:0.0} {1}", teamInfo.update.speed * AppDelegate.units.speedMultiplier, AppDelegate.units.speedName);
+                FindViewById<TextView>(Resource.Id.txtTeamDetAltitude).Text = (teamInfo.update.PositionOnRoute.alt == -1) ? "-" : string.Format("{0:0} {1}", teamInfo.update.PositionOnRoute.alt * AppDelegate.units.altitudeMultiplier, AppDelegate.units.altitudeName);
                 FindViewById<TextView>(Resource.Id.txtTeamDetBattery).Text = (teamInfo.update.batteryStatus == -1) ? "-" : string.Format("{0:0}%", teamInfo.update.batteryStatus);
                 FindViewById<TextView>(Resource.Id.txtTeamDetUpdate).Text = Helper.GetDateTime(teamInfo.update.GPSTimeUTC).ToString();
                 // "XX" (any case) and empty codes mean no country, so the flag is hidden but keeps

@@ -187,7 +187,7 @@ namespace Lordaria
                 if (location != null)
                 {
                     position.latitude = location.Latitude;
-                    position.longtitude = location.Longitude;
+                    position.longitude = location.Longitude;
                     position.altitude = location.Altitude;
                 }
                 return position;
@@ -199,7 +199,7 @@ namespace Lordaria
         public double GPSSpeed { get { return (location != null) ? location.Speed : 0; } set { } }
         public short GPSAccuracy { get { return (location != null) ? (short)location.Accuracy : (short)0; } set { } }
         public short GPSAzimuth { get { return 0; } set { } }
-        public short GPSSatelites { get { return 0; } set { } }
+        public short GPSSatellites { get { return 0; } set { } }
         public short GPSReceiverStatus { get { return 0; } set { } }
         public DateTime GPSDateOfFix { get { return DateTime.Today; } set { } }
         public DateTime SentTime { get { return DateTime.UtcNow; } set { } }

@@ -54,8 +54,8 @@ namespace Tracker
             IGL200DeviceInfo dev = DeviceInfoProvider;
             string report = string.Format(CultureInfo.InvariantCulture,
                 "+RESP:{0},{1},{2},{3:0.0},{4},{5:0.0},{6:0.000000},{7:0.000000},{8:yyyyMMddHHmmss},{9},{10},{11},{12},{13},{14:yyyyMMddHHmmss},{15:X4}$",
-                dev.ReportName, dev.DeviceId, gpsInfo.GPSAccuracy, gpsInfo.GPSSpeed, gpsInfo.GPSAzimuth, pos.altitude, pos.longtitude, pos.latitude,
-                gpsInfo.GPSTime, dev.MCC, dev.MNC, dev.LAC, dev.CellID, dev.BateryStatus, DateTime.UtcNow, connection.SequenceNumber);
+                dev.ReportName, dev.DeviceId, gpsInfo.GPSAccuracy, gpsInfo.GPSSpeed, gpsInfo.GPSAzimuth, pos.altitude, pos.longitude, pos.latitude,
+                gpsInfo.GPSTime, dev.MCC, dev.MNC, dev.LAC, dev.CellID, dev.BatteryStatus, DateTime.UtcNow, connection.SequenceNumber);
             connection.Send(Encoding.ASCII.GetBytes(report));
         }
     }

@@ -11,7 +11,7 @@ namespace Tracker.Interfaces
         /// <summary>
         /// Battery level as a short.
         /// </summary>
-        short BateryStatus { get; set; }
+        short BatteryStatus { get; set; }
 
         string MCC { get; set; }
         string MNC { get; set; }

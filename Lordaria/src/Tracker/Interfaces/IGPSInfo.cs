@@ -17,7 +17,7 @@ namespace Tracker.Interfaces
         /// Heading in degrees.
         /// </summary>
         short GPSAzimuth { get; set; }
-        short GPSSatelites { get; set; }                    //Amount of satelites
+        short GPSSatellites { get; set; }                    //Amount of satellites
 
         short GPSReceiverStatus { get; set; }               //GPGGAReceiverStatus.xxx
         /// <summary>

@@ -5,7 +5,7 @@ namespace Tracker.Interfaces
     /// </summary>
     public interface IGSMInfo
     {
-        string MMC { get; set; }
+        string MCC { get; set; }
         string MNC { get; set; }
         string LAC { get; set; }
         string CellID { get; set; }

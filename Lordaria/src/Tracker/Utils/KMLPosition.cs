@@ -6,13 +6,13 @@ namespace Tracker.Utils
     public class KMLPosition
     {
         public double latitude;
-        public double longtitude;
+        public double longitude;
         public double altitude;
 
-        public KMLPosition(double latitude, double longtitude, double altitude)
+        public KMLPosition(double latitude, double longitude, double altitude)
         {
             this.latitude = latitude;
-            this.longtitude = longtitude;
+            this.longitude = longitude;
             this.altitude = altitude;
         }
     }
