@@ -182,8 +182,7 @@ namespace DataUtils
             catch (Exception)
             { }
 
-            DateTime ttt = new DateTime(ticks, DateTimeKind.Unspecified).ToUniversalTime();
-            return ttt;
+            return new DateTime(ticks, DateTimeKind.Unspecified).ToUniversalTime();
         }
     }
 }

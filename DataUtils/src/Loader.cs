@@ -240,13 +240,13 @@ namespace DataUtils
             return obj;
         }
 
-        private static bool SaveXmlObject (Object T, Stream stream)
+        private static bool SaveXmlObject (Object obj, Stream stream)
         {
             bool result = true;
             try
             {
-                XmlSerializer s =  new XmlSerializer (T.GetType());
-                s.Serialize (stream, T);                
+                XmlSerializer s =  new XmlSerializer (obj.GetType());
+                s.Serialize (stream, obj);                
             }
             catch (Exception ex) { ConsoleProxy.WriteLine(ex.Message + "\n" + ex.StackTrace); result = false; }
             return result;

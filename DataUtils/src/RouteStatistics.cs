@@ -45,7 +45,7 @@ namespace DataUtils
             double climbDist = 0;
             double descentDist = 0;
             double dist = 0;
-            double avgAltSub = 0;
+            double altitudeSum = 0;
             statistics.distance = 0;
             statistics.maxAlt = 0;
             statistics.minAlt = 0;
@@ -75,7 +75,7 @@ namespace DataUtils
                     dist = CalculateDistance(from, to);
                     // Only the first Count-1 points are summed here; the last point is added
                     // after the loop.
-                    avgAltSub += from.alt;
+                    altitudeSum += from.alt;
                     if (from.alt < to.alt)
                     {
                         //climbing
@@ -96,18 +96,18 @@ namespace DataUtils
                 statistics.maxAlt = Math.Max(statistics.maxAlt, gpsPoints[gpsPoints.Count - 1].alt);
                 statistics.minAlt = Math.Min(statistics.minAlt, gpsPoints[gpsPoints.Count - 1].alt);
                 altitudes[gpsPoints.Count - 1] = gpsPoints[gpsPoints.Count - 1].alt;
-                avgAltSub += gpsPoints[gpsPoints.Count - 1].alt;
+                altitudeSum += gpsPoints[gpsPoints.Count - 1].alt;
 
-                statistics.avgAlt = avgAltSub / Convert.ToDouble(gpsPoints.Count);
+                statistics.avgAlt = altitudeSum / Convert.ToDouble(gpsPoints.Count);
                 if (climbDist > 0)
                 {
-                    double debugValue = Math.Sqrt(Math.Pow(statistics.summaryElevation, 2) + Math.Pow(climbDist, 2));
-                    statistics.summaryElevationPercentage = (statistics.summaryElevation / debugValue) * 100;
+                    double slopeLength = Math.Sqrt(Math.Pow(statistics.summaryElevation, 2) + Math.Pow(climbDist, 2));
+                    statistics.summaryElevationPercentage = (statistics.summaryElevation / slopeLength) * 100;
                 }
                 if (descentDist > 0)
                 {
-                    double debugValue = Math.Sqrt(Math.Pow(statistics.summaryDepression, 2) + Math.Pow(descentDist, 2));
-                    statistics.summaryDepressionPercentage = (statistics.summaryDepression / debugValue) * 100;
+                    double slopeLength = Math.Sqrt(Math.Pow(statistics.summaryDepression, 2) + Math.Pow(descentDist, 2));
+                    statistics.summaryDepressionPercentage = (statistics.summaryDepression / slopeLength) * 100;
                 }
                 // CalculateDistance returns meters; only the total is converted, so climbDist and
                 // descentDist stay in meters for the percentages.

@@ -42,8 +42,7 @@ namespace AzureTableRestAccess.Providers
         public IEnumerable<TeamUpdateV2> GetPositions(int eventId, string sasKey, IEnumerable<ushort> teams = null)
         {
             var filter = MakeTeamFilter(teams);
-            var result = this.Select<TeamPositionV2>($"Event{MakeEvtId(eventId)}PositionsV2", sasKey, filter).Select(t => ObjectConverters.ToPosition(t)).Where(t => t != null).ToArray();
-            return result;
+            return this.Select<TeamPositionV2>($"Event{MakeEvtId(eventId)}PositionsV2", sasKey, filter).Select(t => ObjectConverters.ToPosition(t)).Where(t => t != null).ToArray();
         }
 
         public IEnumerable<Notification> GetNotifications( int eventId, string sasKey, IEnumerable<ushort> teams)
@@ -51,8 +50,7 @@ namespace AzureTableRestAccess.Providers
             var filter = MakeTeamFilter(teams);
             // NoMovement and SOS incidents are removed here so dispatcher-only incidents never
             // reach the app.
-            var result = this.Select<NotificationIncident>($"Event{MakeEvtId(eventId)}NotificationsAndIncidents", sasKey, filter).Select(t => ObjectConverters.ToNotification(t)).Where(t=>t!=null && !t.Information.IsDispatcherOnly()).ToArray();
-            return result;
+            return this.Select<NotificationIncident>($"Event{MakeEvtId(eventId)}NotificationsAndIncidents", sasKey, filter).Select(t => ObjectConverters.ToNotification(t)).Where(t=>t!=null && !t.Information.IsDispatcherOnly()).ToArray();
         }
 
         public IEnumerable<Notification> GetSystemNotifications(int eventId, string sasKey)
@@ -60,8 +58,7 @@ namespace AzureTableRestAccess.Providers
             // TrackableObjectId 0 marks system rows; only route or team reload commands are kept
             // from them.
             var filter = $"(TrackableObjectId eq 0)";
-            var result = this.Select<NotificationIncident>($"Event{MakeEvtId(eventId)}NotificationsAndIncidents", sasKey, filter).Select(t => ObjectConverters.ToNotification(t)).Where(t => t != null && t.Information.IsReloadCommand()).ToArray();
-            return result;
+            return this.Select<NotificationIncident>($"Event{MakeEvtId(eventId)}NotificationsAndIncidents", sasKey, filter).Select(t => ObjectConverters.ToNotification(t)).Where(t => t != null && t.Information.IsReloadCommand()).ToArray();
         }
 
         /// <summary>
