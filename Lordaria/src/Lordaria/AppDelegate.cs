@@ -77,14 +77,14 @@ namespace Lordaria
 		 */
 		public static int currentTeam = 0;
 
-		/**
-		 * Current followed team
-		 */
-		static int followMode = 0;
 		/// <summary>
 		/// Only the FollowMode property reports changes to analytics. Writing followMode directly
 		/// inside this class skips that report.
 		/// </summary>
+		static int followMode = FOLLOW_OFF;
+		/**
+		 * Current followed team
+		 */
 		public static int followedTeam = 0;
 		
 		/**
@@ -130,7 +130,7 @@ namespace Lordaria
 		/**
 		 * Last active tab (used for state restoration)
 		 */
-		public static int lastTab = 0;
+		public static int lastTab = TAB_MAP;
 	    
 		/**
 		 * Cached bitmaps
@@ -357,9 +357,9 @@ namespace Lordaria
 			lock(DE.teams) {
 				TeamsByCategoriesFlat.Clear();
 				int i=0;
-				foreach (List<int> team in DE.TeamCategories) {
+				foreach (List<int> categoryTeamIds in DE.TeamCategories) {
 					TeamsByCategoriesFlat.Add(-i);
-					TeamsByCategoriesFlat.AddRange(team);
+					TeamsByCategoriesFlat.AddRange(categoryTeamIds);
 					i++;
 				}
 			}

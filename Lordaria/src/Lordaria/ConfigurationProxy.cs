@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using System.Timers;
 
 using DataUtils;
+using Android.Gms.Maps;
 
 namespace Lordaria
 {
@@ -26,7 +27,7 @@ namespace Lordaria
         public Credentials credentials;
         public UnitsEnum units;
         public TimeKind presentedTime;
-        public int mapType = 2;
+        public int mapType = GoogleMap.MapTypeSatellite;
         
         public Configuration()
         {
@@ -42,7 +43,7 @@ namespace Lordaria
             isTracked = false;
             isActivated = false;
             credentials = null;
-            mapType = 2;
+            mapType = GoogleMap.MapTypeSatellite;
         }
         #region ICustomSerializable
         public void Serialize(BinaryWriter br)
@@ -79,12 +80,12 @@ namespace Lordaria
             presentedTime = (TimeKind)br.ReadInt32();
             isActivated = br.ReadBoolean();
             isTracked = br.ReadBoolean();
-            // mapType defaults to 2 when the file ends before it, so files written without mapType
+            // mapType defaults to satellite when the file ends before it, so files written without mapType
             // still load.
-            mapType = 2;
+            mapType = GoogleMap.MapTypeSatellite;
             try
             {
-                mapType = (int)br.ReadInt32();
+                mapType = br.ReadInt32();
             }
             catch (Exception e)
             {

@@ -65,27 +65,27 @@ namespace Lordaria
 				if (view == null)
 				{
 					view = context.LayoutInflater.Inflate(Lordaria.Resource.Layout.EventListItem, null);
-					view.FindViewById<ImageView>(Lordaria.Resource.Id.imgWWW).Click += HandleClick;
-					view.FindViewById<ImageView>(Lordaria.Resource.Id.imgEmail).Click += HandleClick1;
-					view.FindViewById<ImageView>(Lordaria.Resource.Id.imgFacebook).Click += HandleClick;
-					view.FindViewById<ImageView>(Lordaria.Resource.Id.imgTwitter).Click += HandleClick;
+					view.FindViewById<ImageView>(Lordaria.Resource.Id.imgWWW).Click += HandleLinkClick;
+					view.FindViewById<ImageView>(Lordaria.Resource.Id.imgEmail).Click += HandleEmailClick;
+					view.FindViewById<ImageView>(Lordaria.Resource.Id.imgFacebook).Click += HandleLinkClick;
+					view.FindViewById<ImageView>(Lordaria.Resource.Id.imgTwitter).Click += HandleLinkClick;
 				}
 
 				view.FindViewById<RelativeLayout>(Lordaria.Resource.Id.eventLayout).SetBackgroundColor(position%2==0?bg1:bg2);
 
 				view.FindViewById<TextView>(Lordaria.Resource.Id.tvName).Text = ev.name;
-				string decsription = ev.description;
-				if (string.IsNullOrEmpty(decsription))
+				string description = ev.description;
+				if (string.IsNullOrEmpty(description))
                 {
 					// With no description the country name is shown; a country code longer than
 					// two characters that has no known name is shown as it is.
-					decsription = DataUtils.DataHelper.GetCountryName(ev.country);
-					if (string.IsNullOrEmpty(decsription) && !string.IsNullOrEmpty(ev.country) && (ev.country.Length > 2))
+					description = DataUtils.DataHelper.GetCountryName(ev.country);
+					if (string.IsNullOrEmpty(description) && !string.IsNullOrEmpty(ev.country) && (ev.country.Length > 2))
                     {
-                        decsription = ev.country;
+                        description = ev.country;
                     }
                 }
-				view.FindViewById<TextView>(Lordaria.Resource.Id.tvDescription).Text = decsription;
+				view.FindViewById<TextView>(Lordaria.Resource.Id.tvDescription).Text = description;
 				view.FindViewById<TextView>(Lordaria.Resource.Id.tvDate).Text = DataFormatter.getStartDate(ev.startDate);
 				// A null or empty link hides its icon.
 				view.FindViewById<ImageView>(Lordaria.Resource.Id.imgWWW).Visibility = string.IsNullOrEmpty(ev.linkWWW)? ViewStates.Gone : ViewStates.Visible;
@@ -115,10 +115,10 @@ namespace Lordaria
 					// Cleared first so a recycled row does not show the previous event's logo
 					// while this one loads.
 					eventLogo.SetImageBitmap(null);
-					WebClient webClient1 = new WebClient();
-				    webClient1.DownloadDataCompleted += (object sender, DownloadDataCompletedEventArgs a) =>
+					WebClient webClient = new WebClient();
+				    webClient.DownloadDataCompleted += (object sender, DownloadDataCompletedEventArgs a) =>
 				    {
-						webClient1.Dispose();
+						webClient.Dispose();
 						Bitmap logo = null;
 				        try
 				        {
@@ -150,7 +150,7 @@ namespace Lordaria
 				    };
 
 					System.Console.WriteLine("LOADING LOGO FOR " + ev.name);
-					webClient1.DownloadDataAsync(new System.Uri(logoFileName));
+					webClient.DownloadDataAsync(new System.Uri(logoFileName));
 				}
 				
 
@@ -162,7 +162,7 @@ namespace Lordaria
             return view;
         }
 
-        void HandleClick1 (object sender, EventArgs e)
+        void HandleEmailClick (object sender, EventArgs e)
         {
             try {
                 string url = ((ImageView)sender).Tag.ToString ();
@@ -181,7 +181,7 @@ namespace Lordaria
             } catch (System.Exception) {
             }
         }
-		void HandleClick (object sender, EventArgs e)
+		void HandleLinkClick (object sender, EventArgs e)
 		{
             string url;
 			try {
@@ -189,12 +189,12 @@ namespace Lordaria
 				Android.Net.Uri uri = Android.Net.Uri.Parse (url);
 				Intent intent = new Intent (Intent.ActionView, uri);
                 string typeString = "email";
-                string tmp = url.ToUpper();
+                string upperUrl = url.ToUpper();
                 // A link with no HTTP in it is counted as an email link in analytics.
-                if (tmp.Contains("HTTP")) {
-                    if (tmp.Contains("FACEBOOK.COM")) {
+                if (upperUrl.Contains("HTTP")) {
+                    if (upperUrl.Contains("FACEBOOK.COM")) {
                         typeString = "facebook";
-                    } else if (tmp.Contains("TWITTER.COM")) {
+                    } else if (upperUrl.Contains("TWITTER.COM")) {
                         typeString = "twitter";
                     } else {
                         typeString = "www";

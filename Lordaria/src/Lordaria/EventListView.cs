@@ -58,7 +58,7 @@ namespace Lordaria
 			                         AppDelegate.DE.MAX_SELECTION==-1? "AUTO (no limit)" : "MANUAL (limited to " + AppDelegate.DE.MAX_SELECTION + ")",
 			                         AppDelegate.DE.eventConfiguration.isSelectedTeamsDefault && AppDelegate.DE.MAX_SELECTION==-1,
 			                         AppDelegate.DE.shouldForceManualSelection());
-            AppDelegate.lastTab = 0;
+            AppDelegate.lastTab = AppDelegate.TAB_MAP;
             AppDelegate.Advertised = false;
 			StartActivity (typeof(EventSplash));
 		}

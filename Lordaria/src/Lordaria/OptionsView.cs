@@ -36,16 +36,16 @@ namespace Lordaria
 			cfg.common.credentials = cfg.common.isActivated ? AppDelegate.cfg.common.credentials : null;
 			var cbActived = FindViewById<CheckBox>(Resource.Id.cbActived);
 			var key = FindViewById<EditText>(Resource.Id.Key);
-			var groupView = FindViewById<RadioGroup>(Resource.Id.group1);
+			var groupUnits = FindViewById<RadioGroup>(Resource.Id.group1);
             var groupTime = FindViewById<RadioGroup>(Resource.Id.group2);
             var mapgroup = FindViewById<RadioGroup>(Resource.Id.mapgroup); 
 
 			key.Text = (cfg.common.credentials != null)?cfg.common.credentials.CredentialsKey:"";
 			cbActived.Checked = cfg.common.isActivated;
 			if(cfg.common.units == UnitsEnum.Metric){
-				groupView.Check(Resource.Id.metric);
+				groupUnits.Check(Resource.Id.metric);
 			} else {
-				groupView.Check(Resource.Id.imperial);
+				groupUnits.Check(Resource.Id.imperial);
 			}
 			if(cfg.common.isActivated && (cfg.common.credentials != null) && (cfg.common.credentials.TeamId > 0) && (cfg.common.credentials.TeamDescription != null)){
 				var tv = FindViewById<TextView>(Resource.Id.teamName);
@@ -70,16 +70,16 @@ namespace Lordaria
 
 		    switch (cfg.common.mapType)
 		    {
-		        case (int) GoogleMap.MapTypeNormal:
+		        case GoogleMap.MapTypeNormal:
 		            mapgroup.Check(Resource.Id.map_standard);
 		            break;
-		        case (int) GoogleMap.MapTypeSatellite:
+		        case GoogleMap.MapTypeSatellite:
 		            mapgroup.Check(Resource.Id.map_satellite);
 		            break;
-                case (int)GoogleMap.MapTypeTerrain:
+                case GoogleMap.MapTypeTerrain:
                     mapgroup.Check(Resource.Id.map_marine);
                     break;
-                case (int)GoogleMap.MapTypeHybrid:
+                case GoogleMap.MapTypeHybrid:
                     mapgroup.Check(Resource.Id.map_hybrid);
                     break;
                 default:
@@ -88,7 +88,7 @@ namespace Lordaria
 		    }
 					
 			cbActived.CheckedChange += new EventHandler<CompoundButton.CheckedChangeEventArgs>(HandleActivate);
-			groupView.CheckedChange += HandleUnitsChange;
+			groupUnits.CheckedChange += HandleUnitsChange;
             groupTime.CheckedChange += HandleTimeChanged;
 		    mapgroup.CheckedChange += HandleMapChanged;
 			ShowTracking();
@@ -103,16 +103,16 @@ namespace Lordaria
             switch (e.CheckedId)
             {
                 case Resource.Id.map_standard:
-                    cfg.common.mapType = (int)GoogleMap.MapTypeNormal;
+                    cfg.common.mapType = GoogleMap.MapTypeNormal;
                     break;
                 case Resource.Id.map_satellite:
-                    cfg.common.mapType = (int)GoogleMap.MapTypeSatellite;
+                    cfg.common.mapType = GoogleMap.MapTypeSatellite;
                     break;
                 case Resource.Id.map_marine:
-                    cfg.common.mapType = (int)GoogleMap.MapTypeTerrain;
+                    cfg.common.mapType = GoogleMap.MapTypeTerrain;
                     break;
                 case Resource.Id.map_hybrid:
-                    cfg.common.mapType = (int)GoogleMap.MapTypeHybrid;
+                    cfg.common.mapType = GoogleMap.MapTypeHybrid;
                     break;
                 default:
                     break;
@@ -125,13 +125,13 @@ namespace Lordaria
         public static string getMapMetricName(int mapType)
         {
             switch (mapType) {
-                case 1:
+                case GoogleMap.MapTypeNormal:
                 return "Standard";
-                case 2:
+                case GoogleMap.MapTypeSatellite:
                 return "Satellite";
-                case 3:
+                case GoogleMap.MapTypeTerrain:
                 return "Terrain";
-                case 4:
+                case GoogleMap.MapTypeHybrid:
                 return "Hybrid";
             default:
                 return "Unknown";

@@ -180,7 +180,7 @@ namespace Lordaria
 			AppDelegate.DE.eventConfiguration.isSelectedTeamsDefault = AppDelegate.DE.shouldForceSelectAll ();
 			AppDelegate.DE.SaveEventConfiguration ();
 			AppDelegate.DE.SetSelection (null);
-			AppDelegate.lastTab = 1;
+			AppDelegate.lastTab = AppDelegate.TAB_TEAMS;
 			base.OnDestroy ();
 		}
 	}

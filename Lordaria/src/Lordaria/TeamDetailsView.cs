@@ -55,9 +55,9 @@ namespace Lordaria
                     Console.WriteLine(e.Message+"\n"+e.StackTrace);
                 }
             };
-            // Bit 0x4 of dataAvailability gates the results button; with it clear the button is
+            // The Results bit of dataAvailability gates the results button; with it clear the button is
             // removed from the layout rather than hidden.
-            bool enableResults = (AppDelegate.DE.currentEvent.dataAvailability & 0x4)!=0;
+            bool enableResults = (AppDelegate.DE.currentEvent.dataAvailability & (int)DataAvailabilityEnum.Results)!=0;
             FindViewById<ImageView>(Resource.Id.imgTeamDetResults).Visibility = enableResults ? ViewStates.Visible : ViewStates.Gone;
             FindViewById<ImageView>(Resource.Id.imgTeamDetResults).Click += delegate
             {
